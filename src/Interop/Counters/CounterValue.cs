@@ -1,0 +1,6 @@
+namespace Interop.Counters;
+
+internal struct CounterValue
+{
+	internal int Value;
+}

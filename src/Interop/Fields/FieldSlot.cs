@@ -1,0 +1,10 @@
+namespace Interop.Fields;
+
+internal struct FieldSlot
+{
+	public readonly ColorRgb Color;
+
+	public readonly uint Column;
+
+	public readonly uint Row;
+}

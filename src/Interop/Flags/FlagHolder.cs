@@ -1,0 +1,6 @@
+namespace Interop.Flags;
+
+internal struct FlagHolder
+{
+	internal byte Mask;
+}

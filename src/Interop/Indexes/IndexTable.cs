@@ -1,0 +1,8 @@
+namespace Interop.Indexes;
+
+internal struct IndexTable
+{
+	internal uint Count;
+
+	internal uint[] Buckets;
+}

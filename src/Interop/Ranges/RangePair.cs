@@ -1,0 +1,8 @@
+namespace Interop.Ranges;
+
+internal struct RangePair
+{
+	internal TimeRange Start;
+
+	internal TimeRange End;
+}

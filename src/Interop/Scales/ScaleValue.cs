@@ -1,0 +1,6 @@
+namespace Interop.Scales;
+
+internal struct ScaleValue
+{
+	internal float Scale;
+}

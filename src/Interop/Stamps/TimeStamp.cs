@@ -1,0 +1,8 @@
+namespace Interop.Stamps;
+
+internal struct TimeStamp
+{
+	internal ushort Group;
+
+	internal uint Epoch;
+}
