@@ -311,7 +311,7 @@ namespace TORREBEX.Tools
 			UnmanagedLog.WriteLog("TotalVirtualMemory:" + CrashDumpRecord.FormatBytes(computerInfo.TotalVirtualMemory));
 			UnmanagedLog.WriteLog("AvailablePhysicalMemory:" + CrashDumpRecord.FormatBytes(computerInfo.AvailablePhysicalMemory));
 			UnmanagedLog.WriteLog("AvailableVirtualMemory:" + CrashDumpRecord.FormatBytes(computerInfo.AvailableVirtualMemory));
-			UnmanagedLog.WriteLog("os information:" + SystemInfo.GetProductName() + " " + SystemInfo.ReadManagementClassProperty());
+			UnmanagedLog.WriteLog("os information:" + SystemInfo.GetOSFullName() + " " + SystemInfo.ReadManagementClassProperty());
 			UnmanagedLog.WriteLog(".net version:" + SystemInfo.GetDotNetVersion());
 			UnmanagedLog.WriteLog("executable version:" + Assembly.GetEntryAssembly().GetName().Version.ToString());
 			string path = Environment.CurrentDirectory;

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Collections.Generic;
 using TORREBEX.WPF.Controls;
-using LockWindowModels;
 using LockWindowViews;
 using Form = System.Windows.Forms.Form;
 using FormClosingEventArgs = System.Windows.Forms.FormClosingEventArgs;
@@ -24,7 +23,7 @@ namespace TORREBEX.Tools
         private static bool m_autoLock;
         private static System.Timers.Timer m_autoLockTimer;
         private static string m_errorMessage;
-        private static LockTarget m_framworkWindow;
+        private static LockWindowMode m_framworkWindow;
         private static LockWindowConfig m_lockWindowConfig;
         private static uint m_lockWindowTimeout;
         private static LockWindow m_LockWindowWpf;
@@ -95,7 +94,7 @@ namespace TORREBEX.Tools
                 return;
             }
 
-            m_framworkWindow = LockTarget.WPF;
+            m_framworkWindow = LockWindowMode.Wpf;
 
             CreateWpfLockLayer();
 
@@ -108,7 +107,7 @@ namespace TORREBEX.Tools
             var bmp = new RenderTargetBitmap((int)parentWindow.ActualWidth, (int)parentWindow.ActualHeight, 96, 96, PixelFormats.Default);
             bmp.Render(parentWindow);
 
-            m_LockWindowWpf.Background = (Brush)parentWindow.FindResource("SystemColors.ActiveCaptionBrush");
+            m_LockWindowWpf.Background = (Brush)parentWindow.FindResource(SystemColors.ActiveCaptionBrushKey);
             m_LockWindowWpf.BackImage.Source = bmp;
 
             switch (parentWindow.WindowState)
@@ -271,7 +270,7 @@ namespace TORREBEX.Tools
                 parentForm.Invoke(new Action(LockFor_WinFormSystem));
                 return;
             }
-            m_framworkWindow = LockTarget.WinForm;
+            m_framworkWindow = LockWindowMode.Winform;
 
             CreateLockWindow();
 
@@ -365,10 +364,10 @@ namespace TORREBEX.Tools
 
                 switch (m_framworkWindow)
                 {
-                    case LockTarget.WPF:
+                    case LockWindowMode.Wpf:
                         UnlockFor_WpfSystem();
                         break;
-                    case LockTarget.WinForm:
+                    case LockWindowMode.Winform:
                         UnlockFor_WinFormSystem();
                         break;
                     default: break;

@@ -15,7 +15,6 @@ using TORREBEX.Communication;
 using TORREBEX.Controls;
 
 using TORREBEX.Controls.Helper;
-using TORREBEX.Log;
 using Localization;
 
 namespace TORREBEX.Tools
@@ -42,13 +41,13 @@ namespace TORREBEX.Tools
         private XmlDocument _xmlDoc = null;
 
         //HEX报文的显示行
-        private BindingList<HexDumpRow> _msgHexList;
+        private BindingList<RawDataView> _msgHexList;
 
         /// <summary>
         /// Backing list for _msgHexList. It is cleared and refilled in place, never replaced, so
         /// the BindingList built over it once always sees the current rows.
         /// </summary>
-        private List<HexDumpRow> _lstMsgHex;
+        private List<RawDataView> _lstMsgHex;
 
         #endregion
 
@@ -141,16 +140,16 @@ namespace TORREBEX.Tools
             int nLine = byData.Length / 16 + 1;
 
             if (_lstMsgHex == null)
-                _lstMsgHex = new List<HexDumpRow>();
+                _lstMsgHex = new List<RawDataView>();
             else
                 _lstMsgHex.Clear();
 
             var lstMsgHex = _lstMsgHex;
 
             // The first row is a header row placed ahead of the data lines.
-            var hexLine = new HexDumpRow { Location = StringTable.GetString(21108) };
-            hexLine.SetLocationValueAndHex(StringTable.GetString(21118));
-            hexLine.SetFormatAscll("");
+            var hexLine = new RawDataView { Location = StringTable.GetString(21108) };
+            hexLine.OXStr = StringTable.GetString(21118);
+            hexLine.AsciiValue = "";
             lstMsgHex.Add(hexLine);
 
             StringBuilder hexStr = new StringBuilder();
@@ -200,10 +199,10 @@ namespace TORREBEX.Tools
 
                 // The offset is the line start in hex, padded to 8 digits. For example, line 2
                 // gives 32 -> "20" -> "00000020".
-                var hexMsg = new HexDumpRow { Location = GetHex(16 * i).PadLeft(8, '0') };
+                var hexMsg = new RawDataView { Location = GetHex(16 * i).PadLeft(8, '0') };
 
-                hexMsg.SetLocationValueAndHex(hexStr.ToString());
-                hexMsg.SetFormatAscll(AscllStr.ToString());
+                hexMsg.OXStr = hexStr.ToString();
+                hexMsg.AsciiValue = AscllStr.ToString();
 
                 lstMsgHex.Add(hexMsg);
             }
@@ -211,7 +210,7 @@ namespace TORREBEX.Tools
             // Built only once. Later calls reuse it because it wraps the same _lstMsgHex instance.
             if (_msgHexList == null)
             {
-                _msgHexList = new BindingList<HexDumpRow>(_lstMsgHex);
+                _msgHexList = new BindingList<RawDataView>(_lstMsgHex);
             }
 
             // Rows are added by hand rather than bound, so old rows must be cleared first.
@@ -221,8 +220,8 @@ namespace TORREBEX.Tools
             {
                 var dgRow = new DataGridViewRow();
 
-                dgRow.CreateCells(dgMsgHex, hexItem.Location, hexItem.GetLocationValueAndHex(),
-                                  hexItem.GetFormatAscll());
+                dgRow.CreateCells(dgMsgHex, hexItem.Location, hexItem.OXStr,
+                                  hexItem.AsciiValue);
                 dgMsgHex.Rows.Add(dgRow);
             }
         }

@@ -23,7 +23,7 @@ namespace TORREBEX.Tools
         private IContainer components;
         private hsPanel hsPanel2;
         private hsPanel hsPanel4;
-        private T2MessageCtrl t2MessageCtrl1;
+        private T2MsgTraceCtrl t2MessageCtrl1;
         private hsPanel hsPanel6;
         private hsPanel hsPanel8;
         private hsToolStrip hsToolStrip1;
@@ -86,13 +86,13 @@ namespace TORREBEX.Tools
         }
 
         /// <summary>
-        /// Shows the message at index 0. The position box gets a text label rather than a number,
-        /// so a later int.TryParse on it fails until a number is typed.
+        /// Shows the message at index 0 and sets the position box to 1, so Next and Previous step
+        /// on from there.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void bindingNavigatorMoveFirstItem_Click(object sender, EventArgs e)
         {
-            this.bindingNavigatorPositionItem.Text = "最后一条";
+            this.bindingNavigatorPositionItem.Text = "1";
             this.bindingNavigatorMoveLastItem.Enabled = true;
             this.bindingNavigatorMovePreviousItem.Enabled = false;
             this.bindingNavigatorMoveFirstItem.Enabled = true;
@@ -505,7 +505,7 @@ namespace TORREBEX.Tools
             ComponentResourceManager resources = new ComponentResourceManager(typeof(T2MessageLogForm));
             this.hsPanel2 = new hsPanel();
             this.hsPanel6 = new hsPanel();
-            this.t2MessageCtrl1 = new T2MessageCtrl();
+            this.t2MessageCtrl1 = new T2MsgTraceCtrl();
             this.hsPanel9 = new hsPanel();
             this.hsPanel10 = new hsPanel();
             this.hsCheckBoxShowFirst = new hsCheckBox();

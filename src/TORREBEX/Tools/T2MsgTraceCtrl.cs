@@ -31,9 +31,9 @@ namespace TORREBEX.Tools
 
         private System.Windows.Forms.ImageList _imageList;
 
-        private BindingList<DumpLine> _dblitem;
+        private BindingList<RawDataView> _dblitem;
 
-        private List<DumpLine> _ListRawMsg;
+        private List<RawDataView> _ListRawMsg;
 
         private System.ComponentModel.IContainer components = null;
         private TORREBEX.Controls.hsPanel pnlMain;
@@ -174,19 +174,19 @@ namespace TORREBEX.Tools
             // 16-19), and exactly 32 bytes give 3 rows, the last one empty with only its address.
             int rowNum = rawMsg.Length / 16 + 1;
             if (_ListRawMsg == null)
-                _ListRawMsg = new List<DumpLine>();
+                _ListRawMsg = new List<RawDataView>();
             else
                 _ListRawMsg.Clear();
 
-            List<DumpLine> listData = _ListRawMsg;
-            var header = new DumpLine
+            List<RawDataView> listData = _ListRawMsg;
+            var header = new RawDataView
             {
                 Location = "地址"
             };
             // The header row reuses the dump layout: two groups of eight hex columns split by a
             // double space, then sixteen character columns.
-            header.SetPacket("00 01 02 03 04 05 06 07  08 09 0A 0B 0C 0D 0E 0F");
-            header.SetOldData("0123456789ABCDEF");
+            header.OXStr = "00 01 02 03 04 05 06 07  08 09 0A 0B 0C 0D 0E 0F";
+            header.AsciiValue = "0123456789ABCDEF";
             listData.Add(header);
 
             StringBuilder strbcPacket = new StringBuilder();
@@ -230,13 +230,13 @@ namespace TORREBEX.Tools
                 // ends the row, one of its two spaces remains.
                 if (strbcPacket.Length > 0) strbcPacket = strbcPacket.Remove(strbcPacket.Length - 1, 1);
 
-                List<DumpLine> list = _ListRawMsg;
-                var header1 = new DumpLine
+                List<RawDataView> list = _ListRawMsg;
+                var header1 = new RawDataView
                 {
                     Location = Convert16Sys(16 * i).PadLeft(8, '0')
                 };
-                header1.SetPacket(strbcPacket.ToString());
-                header1.SetOldData(strbcMsg.ToString());
+                header1.OXStr = strbcPacket.ToString();
+                header1.AsciiValue = strbcMsg.ToString();
                 list.Add(header1);
             }
 
@@ -245,14 +245,14 @@ namespace TORREBEX.Tools
                 // The BindingList wraps _ListRawMsg once and keeps that same list, so later calls
                 // see the refilled rows through it; replacing _ListRawMsg with a new list would
                 // leave this wrapper on the stale one.
-                _dblitem = new BindingList<DumpLine>(_ListRawMsg);
+                _dblitem = new BindingList<RawDataView>(_ListRawMsg);
             }
 
             dgRawData.Rows.Clear();
             foreach (var s in _dblitem)
             {
                 DataGridViewRow row = new DataGridViewRow();
-                row.CreateCells(dgRawData, s.Location, s.GetPacket(), s.GetOldData());
+                row.CreateCells(dgRawData, s.Location, s.OXStr, s.AsciiValue);
                 dgRawData.Rows.Add(row);
             }
         }

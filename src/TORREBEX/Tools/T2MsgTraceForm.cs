@@ -120,12 +120,11 @@ namespace TORREBEX.Tools
       {
         dgvMessages.Rows.Clear();
 
-          // The handler's record is cleared before the last messages are read into the local list,
-          // which then becomes the only copy this form works from.
-          DataHandler.ClearRecord();
-
+          // The handler's whole record is read into the local list, which the live append then
+          // extends; lblCount.Tag hands its count to the navigator.
           messages = DataHandler.GetLastRecordMsg();
           if (messages == null) return;
+          lblCount.Tag = messages.Count;
           if (messages.Count <= 0) return;
 
           
@@ -243,6 +242,7 @@ namespace TORREBEX.Tools
                 // Every message is kept in the list, even when the filter hides its row, so saving
                 // and rebuilding still see it.
                 messages.Add(msg);
+                lblCount.Tag = messages.Count;
 
                 var filter = MsgFilterTxtBox.Text;
                 var dt = GetPackageType(msg.PacketType);

@@ -146,7 +146,7 @@ namespace TORREBEX.Tools
             this.moveNextToolStripButton,
             this.moveLastToolStripButton,
             this.bindingNavigatorSeparator2});
-            this.bindingNavigator1.MoveFirstItem = this.moveLastToolStripButton;
+            this.bindingNavigator1.MoveFirstItem = this.moveFirstToolStripButton;
             this.bindingNavigator1.MoveLastItem = this.moveLastToolStripButton;
             this.bindingNavigator1.MoveNextItem = this.moveNextToolStripButton;
             this.bindingNavigator1.MovePreviousItem = this.movePreviousToolStripButton;

@@ -1,4 +1,3 @@
-using TORREBEX.Log;
 using System;
 using System.Linq;
 namespace TORREBEX.Tools
@@ -55,22 +54,11 @@ namespace TORREBEX.Tools
 			});
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (array[i].Length >= 4)
+				// Each escape is head + four hex digits + '^', so the odd segments of the split are the
+				// hex codes and the even ones plain text, whatever their length.
+				if (i % 2 == 1)
 				{
-					// The first segment comes before any marker, so it is always plain text.
-					if (i == 0)
-					{
-						text2 += array[i];
-					}
-					else
-					{
-						// The first four characters after a marker are the hex code; the rest is
-						// literal text.
-						string s = array[i].Substring(0, 4);
-						text2 += ((char)int.Parse(s, System.Globalization.NumberStyles.HexNumber)).ToString();
-						s = array[i].Substring(4, array[i].Length - 4);
-						text2 += s;
-					}
+					text2 += ((char)int.Parse(array[i], System.Globalization.NumberStyles.HexNumber)).ToString();
 				}
 				else
 				{

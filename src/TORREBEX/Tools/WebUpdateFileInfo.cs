@@ -263,8 +263,8 @@ namespace TORREBEX.Tools
         }
 
         /// <summary>
-        /// Copies every field except FileVersion, which the clone leaves null. Throws if any copied
-        /// string property has been set to null, for example by deserializing an explicit nil.
+        /// Copies every field. Throws if any string property copied with string.Copy (all but
+        /// FileVersion) has been set to null, for example by deserializing an explicit nil.
         /// </summary>
         public WebUpdateFileInfo Clone()
         {
@@ -276,6 +276,7 @@ namespace TORREBEX.Tools
                 FileName = string.Copy(this.FileName),
                 FilePath = string.Copy(this.FilePath),
                 FileSize = this.FileSize,
+                FileVersion = this.FileVersion,
                 FileTime = this.FileTime,
                 Status = this.Status,
                 SubPath = string.Copy(this.SubPath),

@@ -1,4 +1,3 @@
-using TORREBEX.Log;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Media.Media3D;
