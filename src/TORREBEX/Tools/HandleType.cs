@@ -1,8 +1,8 @@
 namespace TORREBEX.Tools
 {
     /// <summary>
-    /// 非托管异常处理类型：Procss ends the child processes, Dump logs the exception and writes a
-    /// dump.
+    /// What UnmanagedExceptionHandle does on a native crash: Procss ends the child processes, Dump
+    /// logs the exception and writes a dump.
     /// </summary>
     public enum HandleType
     {
