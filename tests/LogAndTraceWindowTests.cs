@@ -90,6 +90,31 @@ namespace TORREBEX.Tools.Tests
                 Assert.Empty(Ui.Rows(grid));
                 Assert.Null(ctrl.RawData);
                 Assert.Empty(recorder.Record);
+
+                IT2ESBMessage fourth = recorder.Add(Sample(1, 400, "T-D"));
+                Ui.WaitFor(() => Ui.Rows(grid).Length == 1, "the message after clearing");
+                Ui.Field<ToolStripButton>(form, "bindingNavigatorMoveFirstItem").PerformClick();
+                Assert.Same(fourth.MsgBuffer, ctrl.RawData);
+                Assert.Equal(Records(fourth), Save(Ui.Field<Button>(form, "btnSaveTrace").PerformClick, "*.n2tr"));
+            });
+        }
+
+        [Fact]
+        public void Windows_closed_before_their_first_fill_stay_closed_and_deaf()
+        {
+            Ui.Run(() =>
+            {
+                var recorder = new Recorder();
+                var trace = new T2MsgTraceForm(recorder);
+                var log = new T2MessageLogForm(recorder);
+                trace.Show();
+                log.Show();
+                trace.Close();
+                log.Close();
+                Ui.Pump(400);
+                recorder.PauseRecord = false;
+                recorder.Add(Sample(0, 1, "late"));
+                Ui.Pump(100);
             });
         }
 
@@ -137,6 +162,27 @@ namespace TORREBEX.Tools.Tests
                 click("hsToolStripButton1");
                 Assert.Equal(1, recorder.Clears);
                 Assert.Null(ctrl.RawData);
+            });
+        }
+
+        [Fact]
+        public void LogForm_keeps_polling_after_an_empty_record_and_a_failed_fetch()
+        {
+            Ui.Run(() =>
+            {
+                var recorder = new Recorder { PauseRecord = true };
+                var form = new T2MessageLogForm(recorder);
+                Ui.Detach(Ui.Field<BindingNavigator>(form, "bindingNavigator1"));
+                Ui.Field<Timer>(form, "timer1").Interval = 50;
+                form.Show();
+                Ui.WaitFor(() => !recorder.PauseRecord, "the first fetch");
+
+                recorder.Fail = true;
+                Ui.Pump(300);
+                recorder.Fail = false;
+                IT2ESBMessage message = recorder.Add(Sample(0, 1, "after"));
+                Ui.WaitFor(() => Ui.Field<T2MsgTraceCtrl>(form, "t2MessageCtrl1").RawData == message.MsgBuffer, "the message after the failure");
+                Assert.Empty(Ui.Dialogs);
             });
         }
     }

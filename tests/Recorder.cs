@@ -13,6 +13,9 @@ namespace TORREBEX.Tools.Tests
 
         public int Clears;
 
+        /// <summary>While true, fetching the record fails as a lost connection does.</summary>
+        public bool Fail;
+
         public bool PauseRecord { get; set; }
 
         public void ClearRecord()
@@ -23,6 +26,7 @@ namespace TORREBEX.Tools.Tests
 
         public List<IT2ESBMessage> GetLastRecordMsg()
         {
+            if (Fail) throw new T2CommunicationException("no connection");
             return new List<IT2ESBMessage>(Record);
         }
 

@@ -1,4 +1,7 @@
+using System;
+using System.ComponentModel;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TORREBEX.Controls;
@@ -89,6 +92,48 @@ namespace TORREBEX.Tools.Tests
         }
 
         [Fact]
+        public void TraceCtrl_names_list_values_opens_the_packet_of_a_sorted_row_and_keeps_bad_pages()
+        {
+            // A description file beside the program wins over the embedded one.
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SAPHesESBXMLConfig.xml");
+            File.WriteAllText(config, "<beans><bean id=\"5\" desc=\"路由信息\" valueType=\"A\"><item value=\"0\" desc=\"系统号\">"
+                + "<item value=\"north gate\" desc=\"北门\" /></item></bean></beans>");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var ctrl = Show(new T2MsgTraceCtrl());
+                    Ui.Detach(Ui.Field<BindingNavigator>(ctrl, "bnBody"));
+                    ctrl.RawData = Message(0, 1, "s", Item(5, Text("north gate")), Item(4, Body(2,
+                        RecordSet(new[] { "S:label", "R:packet" }, new object[] { "a", Body(1, RecordSet(new[] { "S:name" }, new object[] { "inner-a" })) },
+                            new object[] { "b", Body(1, RecordSet(new[] { "S:name" }, new object[] { "inner-b" })) }),
+                        RecordSet(new[] { "S:x" }, new object[] { "second" }))));
+                    Assert.Contains("系统号,值：north gate:北门 ", Ui.Field<TreeView>(ctrl, "tvMain").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text));
+
+                    var body = Ui.Field<hsDataGridView>(ctrl, "dgBodyMessage");
+                    body.Sort(body.Columns[0], ListSortDirection.Descending);
+                    DataTable shown = null;
+                    Ui.Answer = f => { shown = Ui.Field<hsDataGridView>(f, "MainDataGridView").DataSource as DataTable; f.Close(); };
+                    Ui.Cell(body, "CellDoubleClick", 1, 0);
+                    Assert.Equal("inner-b", shown.Rows[0]["name"]);
+
+                    var page = Ui.Field<ToolStripTextBox>(ctrl, "txtTableNum");
+                    page.Text = "x";
+                    Ui.Field<ToolStripButton>(ctrl, "deleteMsgToolStripButton").PerformClick();
+                    Ui.Field<ToolStripButton>(ctrl, "selectPackerToolStripButton").PerformClick();
+                    Assert.Equal("a", Ui.Rows(body)[1].Cells[0].Value);
+                    page.Text = "9";
+                    Ui.Field<ToolStripButton>(ctrl, "deleteMsgToolStripButton").PerformClick();
+                    Assert.Equal(new[] { "2", "second" }, new[] { page.Text, body.Rows[0].Cells[0].Value });
+                });
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
         public void PackerForm_pages_through_its_tables_and_joins_a_row_with_carets()
         {
             Ui.Run(() =>
@@ -101,6 +146,7 @@ namespace TORREBEX.Tools.Tests
                 two.Columns.Add("b", typeof(byte[]));
                 two.Columns.Add("c");
                 two.Rows.Add("1", new byte[3], "");
+                two.Rows.Add("2", Nested, "");
 
                 var form = new T2PackerForm { Caption = "pkg" };
                 Ui.Detach(Ui.Field<BindingNavigator>(form, "bindingNavigator1"));
@@ -123,6 +169,14 @@ namespace TORREBEX.Tools.Tests
                 Assert.Equal("2", pos.Text);
                 Ui.Field<ToolStripButton>(form, "movePreviousToolStripButton").PerformClick();
                 Assert.Equal("1", pos.Text);
+
+                Ui.Field<ToolStripButton>(form, "moveNextToolStripButton").PerformClick();
+                grid.Sort(grid.Columns[0], ListSortDirection.Descending);
+                DataTable shown = null;
+                Ui.Answer = f => { shown = Ui.Field<hsDataGridView>(f, "MainDataGridView").DataSource as DataTable; f.Close(); };
+                Ui.Cell(grid, "CellDoubleClick", 1, 0);
+                Assert.IsType<T2PackerForm>(Assert.Single(Ui.Dialogs));
+                Assert.Equal("inner", shown.Rows[0]["name"]);
             });
         }
 
@@ -143,6 +197,11 @@ namespace TORREBEX.Tools.Tests
                 Assert.Equal(1 + raw.Length / 16 + 1, Ui.Rows(hex).Length);
                 Assert.Equal("21108", hex.Rows[0].Cells[0].Value);
                 Assert.Equal(raw.Length.ToString(), Ui.Field<hsLabelTextBox>(ctrl, "txtFLLength").Value);
+
+                // After a reset the paging buttons, which read the emptied position, can't be pressed.
+                ctrl.ReSetCtrl();
+                foreach (string button in new[] { "btnFirst", "btnPre", "btnNext", "btnLast" })
+                    Assert.False(Ui.Field<ToolStripButton>(ctrl, button).Enabled, button);
             });
         }
     }

@@ -38,8 +38,8 @@ namespace HardwareInventory
             try
             {
                 string strSystemVerison = "";
-                ManagementClass OSMC = new ManagementClass(StringTable.KCt55wCTgWx(19074));
-                ManagementObjectCollection moc1 = OSMC.GetInstances();
+                using ManagementClass OSMC = new ManagementClass(StringTable.KCt55wCTgWx(19074));
+                using ManagementObjectCollection moc1 = OSMC.GetInstances();
                 foreach (ManagementObject mo in moc1)
                 {
                     // Every instance overwrites the value, so the last instance returned wins.
@@ -67,10 +67,12 @@ namespace HardwareInventory
             try
             {
                 string strDeviceID = string.Empty;
-                ManagementObjectSearcher csSearcher = new ManagementObjectSearcher(StringTable.KCt55wCTgWx(19120));
-                foreach (ManagementObject mo in csSearcher.Get())
+                using ManagementObjectSearcher csSearcher = new ManagementObjectSearcher(StringTable.KCt55wCTgWx(19120));
+                using ManagementObjectCollection results = csSearcher.Get();
+                foreach (ManagementObject mo in results)
                 {
                     strDeviceID = mo[StringTable.KCt55wCTgWx(19182)].ToString();
+                    mo.Dispose();
                     // Only the first result is read, and the break ends the enumeration early. An
                     // empty result set returns string.Empty.
                     break;
@@ -245,8 +247,9 @@ namespace HardwareInventory
             {
                 // The counter instance is picked by process name. When several processes share
                 // that name, the instance can belong to another of them.
-                string appNameInstances = Process.GetCurrentProcess().ProcessName;
-                var temppcMemProcess = new PerformanceCounter(StringTable.KCt55wCTgWx(19568), StringTable.KCt55wCTgWx(19586), appNameInstances);
+                using Process currentProcess = Process.GetCurrentProcess();
+                string appNameInstances = currentProcess.ProcessName;
+                using var temppcMemProcess = new PerformanceCounter(StringTable.KCt55wCTgWx(19568), StringTable.KCt55wCTgWx(19586), appNameInstances);
                 // NextValue gives bytes here. Dividing by 1048576 gives megabytes, so 52428800
                 // bytes becomes 50.0.
                 float temppcMem = temppcMemProcess.NextValue() / (1024 * 1024);

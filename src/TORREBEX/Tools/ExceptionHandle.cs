@@ -189,6 +189,8 @@ namespace TORREBEX.Tools
 					return;
 
 				InvokeStackTrace(str, "stack_trace", exceptionPointers);
+				// Releases the handle taken by this method's own load.
+				NativeMethods.FreeLibrary(modulePointer);
 			}
 			catch (Exception ex)
 			{
@@ -316,8 +318,9 @@ namespace TORREBEX.Tools
 			UnmanagedLog.WriteLog("executable version:" + Assembly.GetEntryAssembly().GetName().Version.ToString());
 			string path = Environment.CurrentDirectory;
 			// Keeps the text before the first colon, for example "C" from a path starting with
-			// "C:".
-			string driverName = path.Substring(0, System.Windows.Forms.Application.StartupPath.IndexOf(':'));
+			// "C:". A path with no colon, such as a network share, gives an empty name, which
+			// matches no drive.
+			string driverName = path.Substring(0, Math.Max(path.IndexOf(':'), 0));
 			UnmanagedLog.WriteLog("driver capacity:" + SystemInfo.GetDriveTotalSizeGb(driverName) + ":");
 			UnmanagedLog.WriteLog("driver type:" + SystemInfo.GetDriveFormat(driverName));
 			UnmanagedLog.WriteLog("driver free space:" + SystemInfo.GetDriveFreeSpaceGb(driverName) + ":");
@@ -406,7 +409,7 @@ namespace TORREBEX.Tools
 			if (SymbolApi.SymFromAddr(hProcess, (ulong)(long)vExceptRecord.ExceptionAddress, out address, ref symbolInfo))
 			{
 				StackFrameInfo lineInfo = new StackFrameInfo();
-				if (!SymbolApi.SymGetLineFromAddr64(hProcess, (ulong)(long)memoryInfo.BaseAddress, out unDisplacement, ref lineInfo))
+				if (!SymbolApi.SymGetLineFromAddr64(hProcess, (ulong)(long)vExceptRecord.ExceptionAddress, out unDisplacement, ref lineInfo))
 				{
 					UnmanagedLog.WriteLog(String.Format("获取异常代码行所在文件名、行数错误:SymGetLineFromAddr64 = {0}", Marshal.GetLastWin32Error()));
 				}

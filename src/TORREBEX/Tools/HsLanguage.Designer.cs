@@ -15,13 +15,16 @@ namespace TORREBEX.Tools
         {
             try
             {
-                if (!object.Equals(_resourceCulture, Thread.CurrentThread.CurrentCulture))
+                // Each call asks in its own thread's culture; the manager is set before the culture
+                // that marks it ready, so no thread reads a missing manager.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                if (!object.Equals(_resourceCulture, culture))
                 {
-                    _resourceCulture = Thread.CurrentThread.CurrentCulture;
                     _resourceMan = new global::System.Resources.ResourceManager("TORREBEX.Tools.Strings", typeof(Strings).Assembly);
+                    _resourceCulture = culture;
                 }
 
-                string resStr = _resourceMan.GetString(key, _resourceCulture);
+                string resStr = _resourceMan.GetString(key, culture);
                 return resStr;
             }
             catch (Exception)

@@ -409,12 +409,13 @@ namespace TORREBEX.Tools
             #endregion
 
             // Close and Dispose are queued so that they do not run inside the form's own verifying
-            // handler.
-            lFrm.BeginInvoke(new Action(() =>
+            // handler. They act on this lock form only: a new lock made before they run keeps its own.
+            var unlockedForm = lFrm;
+            unlockedForm.BeginInvoke(new Action(() =>
             {
-                lFrm.Close();
-                lFrm.Dispose();
-                lFrm = null;
+                unlockedForm.Close();
+                unlockedForm.Dispose();
+                if (lFrm == unlockedForm) lFrm = null;
             }));
         }
 
@@ -476,12 +477,13 @@ namespace TORREBEX.Tools
             OpenedWinFormCollection.Clear();
             #endregion
 
-            m_LockWindowWpf.Dispatcher.BeginInvoke(new Action(() =>
+            var unlockedWindow = m_LockWindowWpf;
+            unlockedWindow.Dispatcher.BeginInvoke(new Action(() =>
             {
-                m_LockWindowWpf.Close();
-                // The field is cleared only inside the queued call; a new lock made before it runs
-                // would be cleared by it.
-                m_LockWindowWpf = null;
+                unlockedWindow.Close();
+                // The field is cleared only inside the queued call, and only while it still holds
+                // this window; a new lock made before it runs keeps its own.
+                if (m_LockWindowWpf == unlockedWindow) m_LockWindowWpf = null;
             }));
         }
 

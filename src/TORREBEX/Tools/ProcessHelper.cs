@@ -161,7 +161,7 @@ namespace TORREBEX.Tools
         /// </summary>
         public static void KillProcessWithoutMain()
         {
-            Process currentProcess = Process.GetCurrentProcess();
+            using Process currentProcess = Process.GetCurrentProcess();
             // The current process is passed both as the root and as the id to ignore, so all its
             // descendants are ended while the process itself keeps running.
             KillProcesses(currentProcess.Id, currentProcess.Id);
@@ -175,8 +175,8 @@ namespace TORREBEX.Tools
         private static void KillProcesses(int processId, int ignoreprocessid)
         {
             // The id comes from an int, so the query text can only hold a number.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + processId);
-            ManagementObjectCollection moc = searcher.Get();
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + processId);
+            using ManagementObjectCollection moc = searcher.Get();
             // Children are handled before the parent, depth first, so every level of descendants
             // is found through its parent before that parent is ended.
             foreach (ManagementObject mo in moc)
@@ -185,7 +185,7 @@ namespace TORREBEX.Tools
             }
             try
             {
-                Process proc = Process.GetProcessById(processId);
+                using Process proc = Process.GetProcessById(processId);
                 // Only the ignored id is spared; every other process reached through the tree is
                 // killed.
                 if (processId != ignoreprocessid)
@@ -195,12 +195,11 @@ namespace TORREBEX.Tools
                 }
 
             }
-            catch (ArgumentException ex)
+            catch (Exception)
             {
-                // GetProcessById throws ArgumentException when the process has already exited.
-                // Rethrowing with "throw ex" resets the stack trace, and the exception leaves the
-                // whole recursive walk.
-                throw ex;
+                // GetProcessById throws ArgumentException when the process has already exited, and
+                // Kill throws when it is ending or may not be ended. Either way the walk goes on
+                // with the siblings and the parent.
             }
         }
         #endregion
@@ -259,7 +258,7 @@ namespace TORREBEX.Tools
             /// <summary>
             /// sz
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string szExePath;
 
             /// <summary>

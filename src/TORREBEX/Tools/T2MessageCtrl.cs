@@ -135,9 +135,9 @@ namespace TORREBEX.Tools
             if (byData == null)
                 return;
 
-            // One dump line per 16 bytes. For example, 20 bytes give 20 / 16 + 1 = 2 lines:
-            // offsets 0 and 16.
-            int nLine = byData.Length / 16 + 1;
+            // One dump line per started 16 bytes. For example, 20 bytes give 2 lines: offsets 0
+            // and 16; 32 bytes give 2 lines too.
+            int nLine = (byData.Length + 15) / 16;
 
             if (_lstMsgHex == null)
                 _lstMsgHex = new List<RawDataView>();
@@ -375,6 +375,8 @@ namespace TORREBEX.Tools
             }
             catch (Exception ex)
             {
+                // The half-loaded document is dropped, so the next message tries the load again.
+                _xmlDoc = null;
                 MsgBoxUtility.ShowError(string.Format(StringTable.GetString(21342), ex.Message));
                 return;
             }
@@ -528,7 +530,8 @@ namespace TORREBEX.Tools
         /// </summary>
         private void LoadXMLDocument()
         {
-            // Loaded once and cached for the lifetime of the control.
+            // Loaded once and cached for the lifetime of the control; a failed load is tried again
+            // with the next message.
             if (_xmlDoc == null)
             {
                 _xmlDoc = new XmlDocument();
@@ -549,8 +552,10 @@ namespace TORREBEX.Tools
                     string strResName = strAssemblyName + StringTable.GetString(21828);
 
                     Assembly assembly = Assembly.Load(strAssemblyName);
-                    Stream stream = assembly.GetManifestResourceStream(strResName);
-                    _xmlDoc.Load(stream);
+                    using (Stream stream = assembly.GetManifestResourceStream(strResName))
+                    {
+                        _xmlDoc.Load(stream);
+                    }
                 }
             }
         }
@@ -681,6 +686,7 @@ namespace TORREBEX.Tools
                 frm.PackageDS = packageDS;
                 // Modal, so the nested view must be closed before returning to this control.
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -696,6 +702,10 @@ namespace TORREBEX.Tools
             tvMsg.Nodes.Clear();
             lbCount.Text = StringTable.GetString(21954);
             txtPosition.Text = "";
+            btnPre.Enabled = false;
+            btnNext.Enabled = false;
+            btnFirst.Enabled = false;
+            btnLast.Enabled = false;
             dgMsgHeader.DataSource = null;
             dgMsgHex.Rows.Clear();
         }
@@ -813,8 +823,11 @@ namespace TORREBEX.Tools
             // The bound column's DataPropertyName equals the DataTable column name, which DoZhuT
             // uses for lookup.
             string fieldName = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
+            // The grid shows a copy of the table, perhaps sorted: its row's place in the copy is
+            // the row's place in the source table.
+            DataRow shownRow = ((DataRowView)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem).Row;
 
-            DoZhuT(e.RowIndex, e.ColumnIndex, fieldName);
+            DoZhuT(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, fieldName);
         }
 
         #endregion

@@ -334,8 +334,8 @@ namespace TORREBEX.Tools
             {
             }
             // Reached after a successful fetch or after a caught communication failure. A null
-            // list means nothing was fetched yet; polling simply continues.
-            if (this._CurrentMsgs == null)
+            // or empty list means nothing is there to show yet; polling simply continues.
+            if (this._CurrentMsgs == null || this._CurrentMsgs.Count == 0)
             {
                 this.timer1.Enabled = true;
             }
@@ -371,7 +371,14 @@ namespace TORREBEX.Tools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetMessagesProc()
         {
-            base.BeginInvoke(new Action(this.StartQuery));
+            try
+            {
+                base.BeginInvoke(new Action(this.StartQuery));
+            }
+            catch (InvalidOperationException)
+            {
+                // The form was closed during the pause and has no handle left.
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -412,6 +419,9 @@ namespace TORREBEX.Tools
                 }
                 catch (T2CommunicationException)
                 {
+                    // Nothing was cleared, so the view keeps its messages.
+                    this.timer1.Enabled = enabled;
+                    return;
                 }
                 this.bindingNavigatorMoveFirstItem.Enabled = false;
                 this.bindingNavigatorMoveNextItem.Enabled = false;
@@ -441,10 +451,11 @@ namespace TORREBEX.Tools
                 FileName = string.Format("{0}{1}.ticmr", "通信记录", DateTime.Now.ToString("yyyyMMdd"))
             };
             // Polling is stopped while writing, so _CurrentMsgs is not replaced during the loop;
-            // it restarts in finally even when the write fails.
+            // finally puts it back as it was, even when the write fails, so a paused view stays paused.
             if (dialog.ShowDialog() != DialogResult.Cancel)
             {
                 string fileName = dialog.FileName;
+                bool enabled = this.timer1.Enabled;
                 this.timer1.Stop();
                 try
                 {
@@ -457,7 +468,7 @@ namespace TORREBEX.Tools
                 }
                 finally
                 {
-                    this.timer1.Start();
+                    this.timer1.Enabled = enabled;
                 }
             }
         }

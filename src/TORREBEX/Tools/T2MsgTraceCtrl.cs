@@ -170,9 +170,9 @@ namespace TORREBEX.Tools
         {
             if (rawMsg == null) return;
 
-            // One row per started 16-byte block, plus one more: 20 bytes give 2 rows (0-15,
-            // 16-19), and exactly 32 bytes give 3 rows, the last one empty with only its address.
-            int rowNum = rawMsg.Length / 16 + 1;
+            // One row per started 16-byte block: 20 bytes give 2 rows (0-15, 16-19), and exactly
+            // 32 bytes give 2 rows.
+            int rowNum = (rawMsg.Length + 15) / 16;
             if (_ListRawMsg == null)
                 _ListRawMsg = new List<RawDataView>();
             else
@@ -391,12 +391,14 @@ namespace TORREBEX.Tools
 
             try
             {
-                // The configuration is loaded lazily once; if loading fails, the tree stays empty
-                // and the body is still unpacked by the caller.
+                // The configuration is loaded lazily once; if loading fails, the tree stays empty,
+                // the body is still unpacked by the caller, and the next message tries again.
                 LoadXMLConfigFile();
             }
             catch (Exception ex)
             {
+                // The half-loaded document is dropped, so the next message tries the load again.
+                _XmlDoc = null;
                 MsgBoxUtility.ShowError(string.Format("请求帧类型匹配树TreeView显示  \n" + "异常原因：{0}", ex.Message));
                 return;
             }
@@ -477,7 +479,8 @@ namespace TORREBEX.Tools
                                 string itemDesc = ((XmlElement)sibNode).GetAttribute("desc");
                                 if (sibNode.HasChildNodes)
                                 {
-                                    XmlNode subItemNode = sibNode.SelectSingleNode(string.Format(@".//item[@value={0}]", item));
+                                    // The text is quoted, with the quote that it does not hold.
+                                    XmlNode subItemNode = sibNode.SelectSingleNode(string.Format(item.Contains("'") ? @".//item[@value=""{0}""]" : @".//item[@value='{0}']", item));
                                     if (subItemNode != null)
                                     {
                                         item += ":";
@@ -585,8 +588,10 @@ namespace TORREBEX.Tools
                     string nameSpace = @"TORREBEX.Tools";
                     string fileName = nameSpace + ".Resource.SAPHesESBXMLConfig.xml";
                     Assembly asb = Assembly.Load(nameSpace);
-                    Stream str = asb.GetManifestResourceStream(fileName);
-                    _XmlDoc.Load(str);
+                    using (Stream str = asb.GetManifestResourceStream(fileName))
+                    {
+                        _XmlDoc.Load(str);
+                    }
                 }
             }
         }
@@ -708,6 +713,7 @@ namespace TORREBEX.Tools
                 frm.Caption = caption;
                 frm.PackageDS = ds;
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -754,11 +760,13 @@ namespace TORREBEX.Tools
             if (_DataSet == null)
                 return;
 
-            int nTableNum = Convert.ToInt32(txtTableNum.Text);
-            if (nTableNum <= 1)
+            // Text that is not a number leaves the page as it is; a number past the last page steps
+            // back to the last page.
+            int nTableNum;
+            if (!int.TryParse(txtTableNum.Text, out nTableNum) || nTableNum <= 1)
                 return;
 
-            nTableNum--;
+            nTableNum = Math.Min(nTableNum - 1, _DataSet.Tables.Count);
             txtTableNum.Text = nTableNum.ToString();
             ShowPackDataGress(_DataSet.Tables[nTableNum - 1]);
         }
@@ -771,14 +779,17 @@ namespace TORREBEX.Tools
             if (_DataSet == null)
                 return;
 
-            int nTableNum = Convert.ToInt32(txtTableNum.Text);
+            int nTableNum;
+            if (!int.TryParse(txtTableNum.Text, out nTableNum))
+                return;
             // The upper limit comes from the Tag set in RefreshDataSet; before that, Tag is null
             // and converts to 0.
             int nMaxNum = Convert.ToInt32(tslSelectCount.Tag);
             if (nTableNum >= nMaxNum)
                 return;
 
-            nTableNum++;
+            // A number below the first page steps to the first page.
+            nTableNum = Math.Max(nTableNum + 1, 1);
             txtTableNum.Text = nTableNum.ToString();
             ShowPackDataGress(_DataSet.Tables[nTableNum - 1]);
         }
@@ -852,7 +863,10 @@ namespace TORREBEX.Tools
                 return;
 
             string caption = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
-            ShowDataSet(e.RowIndex, e.ColumnIndex, caption);
+            // The grid shows a copy of the table, perhaps sorted: its row's place in the copy is
+            // the row's place in the source table.
+            DataRow shownRow = ((DataRowView)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem).Row;
+            ShowDataSet(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, caption);
         }
 
         private void dgBodyMessage_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
@@ -862,11 +876,11 @@ namespace TORREBEX.Tools
                 return;
             }
 
-            // Cells whose text contains "B" get the drill-down tooltip; a null value counts as
-            // empty text.
+            // Cells that show the standard-package placeholder get the drill-down tooltip; a null
+            // value counts as empty text.
             string cellValue = dgBodyMessage.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString() ?? "";
 
-            if (cellValue.Contains(@"B"))
+            if (cellValue.StartsWith("标准包"))
             {
                 dgBodyMessage.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = "双击打开标准包结构";
             }

@@ -94,10 +94,20 @@ namespace TORREBEX.Tools
     {
       #region Sub-Routine Body
 
-      this.BeginInvoke(new Action(() =>
+      try
       {
-        QryRelatedMessages("");
-      }));
+        this.BeginInvoke(new Action(() =>
+        {
+          QryRelatedMessages("");
+          // Subscribed on the UI thread, where the closing handler unsubscribes, so a form closed
+          // before its first fill never subscribes.
+          CommonFunction.AddLogRecord += TraceFunctionFactory_AddLogRecord;
+        }));
+      }
+      catch (InvalidOperationException)
+      {
+        // The form was closed during the pause and has no handle left.
+      }
         
 
       #endregion Sub-Routine Body
@@ -205,8 +215,8 @@ namespace TORREBEX.Tools
 
     /// <summary>
     /// Hooked to Shown, not Load. The first fill is queued on the thread pool after a 200 ms pause,
-    /// then marshalled back to the UI thread. The live subscription is only made after that first
-    /// fill has been queued.
+    /// then marshalled back to the UI thread. The live subscription is made there, right after that
+    /// first fill.
     /// </summary>
     private void OnFormLoad(object a, EventArgs b)
     {
@@ -214,7 +224,6 @@ namespace TORREBEX.Tools
         {
             Thread.Sleep(200);
             InitFormCallback();
-            CommonFunction.AddLogRecord += TraceFunctionFactory_AddLogRecord;
         });
     }
 
@@ -545,6 +554,8 @@ namespace TORREBEX.Tools
 
             DataHandler.ClearRecord();
             dgvMessages.Rows.Clear();
+            // The local list goes with the grid, so saving and positions start from the new messages.
+            messages?.Clear();
 
 
         }

@@ -153,6 +153,7 @@ namespace TORREBEX.Tools
                 form.Caption = colname;
                 form.PackageDS = packageds;
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 
@@ -189,7 +190,10 @@ namespace TORREBEX.Tools
             // DataPropertyName is the source column name, so the lookup matches the source table
             // even if the grid reorders or renames its header.
             string columename = (sender as DataGridView).Columns[e.ColumnIndex].DataPropertyName;
-            OpenInnerPackage(e.RowIndex, e.ColumnIndex, columename);
+            // The grid shows a copy of the table, perhaps sorted: its row's place in the copy is
+            // the row's place in the source table.
+            DataRow shownRow = ((DataRowView)(sender as DataGridView).Rows[e.RowIndex].DataBoundItem).Row;
+            OpenInnerPackage(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, columename);
         }
 
         private void dataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -121,7 +121,16 @@ namespace TORREBEX.Tools
                         // The age is counted in whole or partial days since the last write; with
                         // 7, a file written 7.0 days ago is deleted.
                         if ((DateTime.Now - info.LastWriteTime).TotalDays >= expireDate)
-                            File.Delete(f);
+                        {
+                            // A locked or read-only dump is skipped, so the rest are still deleted.
+                            try
+                            {
+                                File.Delete(f);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
                     }
                 }
                 catch (Exception)
