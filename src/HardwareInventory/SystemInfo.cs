@@ -38,13 +38,13 @@ namespace HardwareInventory
             try
             {
                 string strSystemVerison = "";
-                using ManagementClass OSMC = new ManagementClass(StringTable.KCt55wCTgWx(19074));
+                using ManagementClass OSMC = new ManagementClass(StringTable.GetString(19074));
                 using ManagementObjectCollection moc1 = OSMC.GetInstances();
                 foreach (ManagementObject mo in moc1)
                 {
                     // Every instance overwrites the value, so the last instance returned wins.
                     // When there are no instances, the result stays empty.
-                    strSystemVerison = mo[StringTable.KCt55wCTgWx(14666)].ToString();
+                    strSystemVerison = mo[StringTable.GetString(14666)].ToString();
                     mo.Dispose();
                 }
 
@@ -67,11 +67,11 @@ namespace HardwareInventory
             try
             {
                 string strDeviceID = string.Empty;
-                using ManagementObjectSearcher csSearcher = new ManagementObjectSearcher(StringTable.KCt55wCTgWx(19120));
+                using ManagementObjectSearcher csSearcher = new ManagementObjectSearcher(StringTable.GetString(19120));
                 using ManagementObjectCollection results = csSearcher.Get();
                 foreach (ManagementObject mo in results)
                 {
-                    strDeviceID = mo[StringTable.KCt55wCTgWx(19182)].ToString();
+                    strDeviceID = mo[StringTable.GetString(19182)].ToString();
                     mo.Dispose();
                     // Only the first result is read, and the break ends the enumeration early. An
                     // empty result set returns string.Empty.
@@ -98,7 +98,7 @@ namespace HardwareInventory
                 string resVal = "";
                 // The comparison is exact and case-sensitive against DriveInfo.Name after
                 // upper-casing. When nothing matches, the result is an empty string.
-                strDiskName = strDiskName + StringTable.KCt55wCTgWx(19194);
+                strDiskName = strDiskName + StringTable.GetString(19194);
 
                 System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
                 foreach (System.IO.DriveInfo div in drives)
@@ -132,7 +132,7 @@ namespace HardwareInventory
                 // The suffix is appended before upper-casing, and only the combined string is
                 // upper-cased for the comparison. A name with no matching drive leaves resVal at
                 // 0, so the method returns "0", not "".
-                strDiskName = strDiskName + StringTable.KCt55wCTgWx(19194);
+                strDiskName = strDiskName + StringTable.GetString(19194);
 
                 System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
                 foreach (System.IO.DriveInfo div in drives)
@@ -163,7 +163,7 @@ namespace HardwareInventory
             try
             {
                 long resVal = 0;
-                strDiskName = strDiskName + StringTable.KCt55wCTgWx(19194);
+                strDiskName = strDiskName + StringTable.GetString(19194);
 
                 System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
                 foreach (System.IO.DriveInfo div in drives)
@@ -197,43 +197,43 @@ namespace HardwareInventory
                 Int32 ObjVal;
 
                 //開啟登錄
-                using (RegistryKey Rkey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(StringTable.KCt55wCTgWx(19202)))
+                using (RegistryKey Rkey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(StringTable.GetString(19202)))
                 {
                     // Rkey is null when the subkey is absent, so the ?. makes the value null. A
                     // null or non-int value is not an int and falls through to the same fallback
                     // text as a number below every threshold.
-                    object tReleaseKeyValue = Rkey?.GetValue(StringTable.KCt55wCTgWx(19308));
+                    object tReleaseKeyValue = Rkey?.GetValue(StringTable.GetString(19308));
                     if (tReleaseKeyValue is int)
                     {
                         ObjVal = (Int32)tReleaseKeyValue;
                     }
                     else
                     {
-                        return StringTable.KCt55wCTgWx(19326);
+                        return StringTable.GetString(19326);
                     }
 
                     // The thresholds are checked from highest to lowest, so the first match is the
                     // newest level the release number reaches. Each new threshold must go in its
                     // sorted place, above any smaller one, or a lower label would be returned
                     // first.
-                    if (ObjVal >= 528040) return StringTable.KCt55wCTgWx(19394); //4.8
-                    if (ObjVal >= 461808) return StringTable.KCt55wCTgWx(19422); //4.7.2
-                    if (ObjVal >= 461308) return StringTable.KCt55wCTgWx(19436); //4.7.1
-                    if (ObjVal >= 460798) return StringTable.KCt55wCTgWx(19450); //4.7
-                    if (ObjVal >= 394802) return StringTable.KCt55wCTgWx(19460); //4.6.2
-                    if (ObjVal >= 394254) return StringTable.KCt55wCTgWx(19474); //4.6.1                                                                       
-                    if (ObjVal >= 393295) return StringTable.KCt55wCTgWx(19488); //4.6
-                    if (ObjVal >= 379893) return StringTable.KCt55wCTgWx(19498); //4.5.2
-                    if (ObjVal >= 378675) return StringTable.KCt55wCTgWx(19512); //4.5.1
-                    if (ObjVal >= 378389) return StringTable.KCt55wCTgWx(19526); //4.5
-                    return StringTable.KCt55wCTgWx(19326);
+                    if (ObjVal >= 528040) return StringTable.GetString(19394); //4.8
+                    if (ObjVal >= 461808) return StringTable.GetString(19422); //4.7.2
+                    if (ObjVal >= 461308) return StringTable.GetString(19436); //4.7.1
+                    if (ObjVal >= 460798) return StringTable.GetString(19450); //4.7
+                    if (ObjVal >= 394802) return StringTable.GetString(19460); //4.6.2
+                    if (ObjVal >= 394254) return StringTable.GetString(19474); //4.6.1                                                                       
+                    if (ObjVal >= 393295) return StringTable.GetString(19488); //4.6
+                    if (ObjVal >= 379893) return StringTable.GetString(19498); //4.5.2
+                    if (ObjVal >= 378675) return StringTable.GetString(19512); //4.5.1
+                    if (ObjVal >= 378389) return StringTable.GetString(19526); //4.5
+                    return StringTable.GetString(19326);
                 }
             }
             catch (Exception)
             {
                 // Failures return a different string from the "not found" fallback, so callers can
                 // tell a read error apart from an old or missing install.
-                return StringTable.KCt55wCTgWx(19536);
+                return StringTable.GetString(19536);
             }
         }           
 
@@ -249,7 +249,7 @@ namespace HardwareInventory
                 // that name, the instance can belong to another of them.
                 using Process currentProcess = Process.GetCurrentProcess();
                 string appNameInstances = currentProcess.ProcessName;
-                using var temppcMemProcess = new PerformanceCounter(StringTable.KCt55wCTgWx(19568), StringTable.KCt55wCTgWx(19586), appNameInstances);
+                using var temppcMemProcess = new PerformanceCounter(StringTable.GetString(19568), StringTable.GetString(19586), appNameInstances);
                 // NextValue gives bytes here. Dividing by 1048576 gives megabytes, so 52428800
                 // bytes becomes 50.0.
                 float temppcMem = temppcMemProcess.NextValue() / (1024 * 1024);

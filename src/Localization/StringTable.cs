@@ -10,10 +10,5 @@ namespace Localization
         {
             return id.ToString(CultureInfo.InvariantCulture);
         }
-
-        public static string KCt55wCTgWx(int id)
-        {
-            return GetString(id);
-        }
     }
 }

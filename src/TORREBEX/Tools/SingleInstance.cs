@@ -16,7 +16,7 @@ namespace TORREBEX.Tools {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CreateMutex() {
-            return CreateMutex(Assembly.GetEntryAssembly().FullName + Localization.StringTable.KCt55wCTgWx(33952));
+            return CreateMutex(Assembly.GetEntryAssembly().FullName + Localization.StringTable.GetString(33952));
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace TORREBEX.Tools {
         public static bool CreateMutex(string name) {
             // A null or empty name falls back to the entry assembly's full name, so copies of one
             // application build share a mutex.
-            if(string.IsNullOrEmpty(name)) name = Assembly.GetEntryAssembly().FullName + Localization.StringTable.KCt55wCTgWx(33962);
+            if(string.IsNullOrEmpty(name)) name = Assembly.GetEntryAssembly().FullName + Localization.StringTable.GetString(33962);
             
             bool AlreadyRunning;
             // The out value is true only when this call created the named mutex, so true means
