@@ -896,9 +896,9 @@ namespace TORREBEX.Tools
             this.PacketType,
             this.Length,
             this.DTS});
-          resources.ApplyResources(this.dgvMessages, "kmxt60Shou");
+          resources.ApplyResources(this.dgvMessages, "dgvMessages");
           this.dgvMessages.MultiSelect = false;
-          this.dgvMessages.Name = "kmxt60Shou";
+          this.dgvMessages.Name = "dgvMessages";
           this.dgvMessages.ReadOnly = true;
           this.dgvMessages.RowTemplate.Height = 23;
           this.dgvMessages.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
@@ -981,8 +981,8 @@ namespace TORREBEX.Tools
           // 
           // traceCtrl
           // 
-          resources.ApplyResources(this.traceCtrl, "QY1tx5gmyD");
-          this.traceCtrl.Name = "QY1tx5gmyD";
+          resources.ApplyResources(this.traceCtrl, "traceCtrl");
+          this.traceCtrl.Name = "traceCtrl";
           this.traceCtrl.RawData = null;
           // 
           // FunctionID
