@@ -37,11 +37,11 @@ namespace TORREBEX.Tools
         public static event EventHandler<CancelEventArgs> LockWindowCloseEvent;
 
         [DllImport("user32.dll")]
-        internal static extern bool GetLastInputInfo(ref LastInputInfo p0);
+        internal static extern bool GetLastInputInfo(ref LastInputInfo plii);
         [DllImport("user32.dll")]
-        internal static extern void SwitchToThisWindow(IntPtr p0, bool p1);
+        internal static extern void SwitchToThisWindow(IntPtr hWnd, bool fAltTab);
         [DllImport("user32.dll")]
-        internal static extern bool ShowWindow(IntPtr p0, int p1);
+        internal static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
         [DllImport("user32.dll", SetLastError = true)]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 

@@ -18,7 +18,7 @@ namespace TORREBEX.Tools
     public class T2MsgTraceCtrl : UserControl
     {
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        private static extern void SendMessage(System.IntPtr p0, uint p1, int p2, int p3);
+        private static extern void SendMessage(System.IntPtr hWnd, uint msg, int wParam, int lParam);
 
 
         private byte[] _RawData = null;
