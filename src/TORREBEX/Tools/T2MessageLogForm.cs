@@ -142,7 +142,7 @@ namespace TORREBEX.Tools
                 {
                     // Empty text returns silently; only text that is not an integer shows this
                     // error.
-                    MsgBoxUtility.ShowError(string.Format("当前所指定的位置无效，请修改为正确的整数值!", new object[0]));
+                    MsgBoxUtility.ShowError("当前所指定的位置无效，请修改为正确的整数值!");
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace TORREBEX.Tools
                 }
                 else
                 {
-                    MsgBoxUtility.ShowError(string.Format("当前所指定的位置无效，请修改为正确的整数值!", new object[0]));
+                    MsgBoxUtility.ShowError("当前所指定的位置无效，请修改为正确的整数值!");
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace TORREBEX.Tools
                 }
                 else
                 {
-                    MsgBoxUtility.ShowError(string.Format("当前所指定的位置无效，请修改为正确的整数值!", new object[0]));
+                    MsgBoxUtility.ShowError("当前所指定的位置无效，请修改为正确的整数值!");
                 }
             }
         }

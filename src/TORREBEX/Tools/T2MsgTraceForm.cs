@@ -358,7 +358,7 @@ namespace TORREBEX.Tools
             }
             else
             {
-                MsgBoxUtility.ShowError(String.Format("The current location value is illegal."));
+                MsgBoxUtility.ShowError("The current location value is illegal.");
             }
         }
     }
@@ -405,7 +405,7 @@ namespace TORREBEX.Tools
             }
             else
             {
-                MsgBoxUtility.ShowError(String.Format("The current location value is illegal."));
+                MsgBoxUtility.ShowError("The current location value is illegal.");
             }
         }
     }
@@ -446,7 +446,7 @@ namespace TORREBEX.Tools
             }
             else
             {
-                MsgBoxUtility.ShowError(String.Format("The current location value is illegal."));
+                MsgBoxUtility.ShowError("The current location value is illegal.");
             }
         }
     }
@@ -580,7 +580,7 @@ namespace TORREBEX.Tools
         bindingNavigatorPositionItem.Enabled = false;
         txtCurrentPositon.Text = "";
         // Together with the Tag of 0, this marks an empty capture for the navigation handlers.
-        lblCount.Text = String.Format("/0", 0);
+        lblCount.Text = "/0";
         lblCount.Tag = 0;
 
         traceCtrl.RawData = null;
