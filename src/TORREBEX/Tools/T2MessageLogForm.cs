@@ -77,9 +77,9 @@ namespace TORREBEX.Tools
             this.InitializeComponent();
             this.DataHandler = t2;
             this.timer1.Enabled = false;
-            // 0xdac is 3500 ms between fetches. The timer stays disabled until StartQuery runs
+            // 3500 ms between fetches. The timer stays disabled until StartQuery runs
             // after the form is shown.
-            this.timer1.Interval = 0xdac;
+            this.timer1.Interval = 3500;
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
             this._UpdateFlag = 0;
             this._LastMsg = null;
@@ -489,8 +489,8 @@ namespace TORREBEX.Tools
                     byte[] internalBuffer = message.GetInternalBuffer();
                     int length = internalBuffer.Length;
                     stream.WriteByte(4);
-                    stream.WriteByte((byte) ((length >> 0x18) & 0xff));
-                    stream.WriteByte((byte) ((length >> 0x10) & 0xff));
+                    stream.WriteByte((byte) ((length >> 24) & 0xff));
+                    stream.WriteByte((byte) ((length >> 16) & 0xff));
                     stream.WriteByte((byte) ((length >> 8) & 0xff));
                     stream.WriteByte((byte) (length & 0xff));
                     stream.Write(internalBuffer, 0, length);
@@ -565,7 +565,7 @@ namespace TORREBEX.Tools
             this.hsPanel9.Controls.Add(this.hsPanel10);
             this.hsPanel9.Controls.Add(this.hsPanel4);
             this.hsPanel9.Name = "hsPanel9";
-            this.hsPanel10.BackColor = System.Drawing.Color.FromArgb(230, 0xed, 0xf7);
+            this.hsPanel10.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.hsPanel10.Controls.Add(this.hsCheckBoxShowFirst);
             this.hsPanel10.Controls.Add(this.hsCheckBoxShowPause);
             this.hsPanel10.CustomTheme = false;
@@ -581,7 +581,7 @@ namespace TORREBEX.Tools
             this.hsCheckBoxShowPause.Name = "hsCheckBoxShowPause";
             this.hsCheckBoxShowPause.UseVisualStyleBackColor = false;
             this.hsCheckBoxShowPause.CheckedChanged += new EventHandler(this.cbSaveLog_CheckedChanged);
-            this.hsPanel4.BackColor = System.Drawing.Color.FromArgb(230, 0xed, 0xf7);
+            this.hsPanel4.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.hsPanel4.Controls.Add(this.hsPanel8);
             this.hsPanel4.Controls.Add(this.hsPanel11);
             this.hsPanel4.CustomTheme = false;
@@ -599,19 +599,19 @@ namespace TORREBEX.Tools
             resources.ApplyResources(this.hsToolStripButton1, "hsToolStripButton1");
             this.hsToolStripButton1.Name = "hsToolStripButton1";
             this.hsToolStripButton1.Click += new EventHandler(this.hsToolStripButton1_Click);
-            this.hsToolStripButton2.BackColor = System.Drawing.Color.FromArgb(230, 0xed, 0xf7);
+            this.hsToolStripButton2.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.hsToolStripButton2.CommandType = HSButton_CommandType.SaveJpg;
             this.hsToolStripButton2.CustomTheme = false;
             resources.ApplyResources(this.hsToolStripButton2, "hsToolStripButton2");
             this.hsToolStripButton2.Name = "hsToolStripButton2";
             this.hsToolStripButton2.Click += new EventHandler(this.hsToolStripButton2_Click);
-            this.hsPanel11.BackColor = System.Drawing.Color.FromArgb(230, 0xed, 0xf7);
+            this.hsPanel11.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.hsPanel11.Controls.Add(this.bindingNavigator1);
             this.hsPanel11.CustomTheme = false;
             resources.ApplyResources(this.hsPanel11, "hsPanel11");
             this.hsPanel11.Name = "hsPanel11";
             this.bindingNavigator1.AddNewItem = null;
-            this.bindingNavigator1.BackColor = System.Drawing.Color.FromArgb(230, 0xed, 0xf7);
+            this.bindingNavigator1.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.bindingNavigator1.CountItem = this.bindingNavigatorCountItem;
             this.bindingNavigator1.DeleteItem = null;
             this.bindingNavigator1.GripStyle = ToolStripGripStyle.Hidden;
