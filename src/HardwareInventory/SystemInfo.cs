@@ -48,8 +48,8 @@ namespace HardwareInventory
                     mo.Dispose();
                 }
 
-                // An indexer value of null makes ToString throw, and the catch then returns "".
-                return strSystemVerison.ToString();
+                // An indexer value of null makes the ToString above throw, and the catch then returns "".
+                return strSystemVerison;
             }
             catch (Exception)
             {
@@ -107,7 +107,7 @@ namespace HardwareInventory
                     {
                         // The loop does not stop at a match. DriveFormat on a drive that is not
                         // ready throws, and the catch then turns that into "".
-                        resVal = div.DriveFormat.ToString();
+                        resVal = div.DriveFormat;
                     }
                 }
 
@@ -141,7 +141,7 @@ namespace HardwareInventory
                     {
                         // Integer division truncates at each step, so a 499 GB drive reports "499"
                         // and a drive under 1 GB reports "0".
-                        resVal = div.TotalSize / (Int64)1024 / 1024 / 1024;
+                        resVal = div.TotalSize / 1024 / 1024 / 1024;
                     }
                 }
 
@@ -173,7 +173,7 @@ namespace HardwareInventory
                         // TotalFreeSpace counts all free bytes on the volume, including space
                         // beyond any user quota. It is truncated to whole gigabytes in the same
                         // way as the total size.
-                        resVal = div.TotalFreeSpace / (Int64)1024 / 1024 / 1024;
+                        resVal = div.TotalFreeSpace / 1024 / 1024 / 1024;
                     }
                 }
 
@@ -252,8 +252,7 @@ namespace HardwareInventory
                 using var temppcMemProcess = new PerformanceCounter(StringTable.GetString(19568), StringTable.GetString(19586), appNameInstances);
                 // NextValue gives bytes here. Dividing by 1048576 gives megabytes, so 52428800
                 // bytes becomes 50.0.
-                float temppcMem = temppcMemProcess.NextValue() / (1024 * 1024);
-                return temppcMem;
+                return temppcMemProcess.NextValue() / (1024 * 1024);
             }
             catch (Exception)
             {

@@ -32,7 +32,7 @@ namespace LockWindowViews
                     ErrorNotice = config.ErrorNotice
                 };
                 this.lockProvider.Vertifying += new EventHandler<TORREBEX.Tools.VertifyingEventArgs>(this.lockProvider_Vertifying);
-                this.FillLayer.Child = this.lockProvider as LockScreenProviders.PasswordLockControl;
+                this.FillLayer.Child = this.lockProvider;
             }
             this.lockConfig = config;
             this.windowBtn.Visibility = _btnVisibility;
@@ -88,7 +88,7 @@ namespace LockWindowViews
                     catch (System.Exception)
                     {
                     }
-                }, new object[0]);
+                });
             }
         }
     }

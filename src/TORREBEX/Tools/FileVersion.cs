@@ -69,13 +69,11 @@ namespace TORREBEX.Tools
         /// </summary>
         public string Serialize()
         {
-            string numArray = null;
             using (MemoryStream stream = new MemoryStream())
             {
                 (new XmlSerializer(typeof(FileVersion))).Serialize(stream, this);
-                numArray = Encoding.UTF8.GetString(stream.ToArray());
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
-            return numArray;
         }
 
         /// <summary>

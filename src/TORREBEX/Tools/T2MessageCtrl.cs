@@ -144,13 +144,11 @@ namespace TORREBEX.Tools
             else
                 _lstMsgHex.Clear();
 
-            var lstMsgHex = _lstMsgHex;
-
             // The first row is a header row placed ahead of the data lines.
             var hexLine = new RawDataView { Location = StringTable.GetString(21108) };
             hexLine.OXStr = StringTable.GetString(21118);
             hexLine.AsciiValue = "";
-            lstMsgHex.Add(hexLine);
+            _lstMsgHex.Add(hexLine);
 
             StringBuilder hexStr = new StringBuilder();
             StringBuilder AscllStr = new StringBuilder();
@@ -204,7 +202,7 @@ namespace TORREBEX.Tools
                 hexMsg.OXStr = hexStr.ToString();
                 hexMsg.AsciiValue = AscllStr.ToString();
 
-                lstMsgHex.Add(hexMsg);
+                _lstMsgHex.Add(hexMsg);
             }
 
             // Built only once. Later calls reuse it because it wraps the same _lstMsgHex instance.
@@ -309,7 +307,7 @@ namespace TORREBEX.Tools
                     break;
             }
 
-            return strChar.ToString();
+            return strChar;
         }
 
         /// <summary>
@@ -351,9 +349,6 @@ namespace TORREBEX.Tools
             catch (T2UnPackerException)
             {
                 MsgBoxUtility.ShowError(StringTable.GetString(21318));
-            }
-            finally
-            {
             }
         }
 

@@ -724,8 +724,7 @@ namespace TORREBEX.Tools
         {
             if ((this._CurrentMsgs != null) && (p < this._CurrentMsgs.Count))
             {
-                IT2ESBMessage lastMsg = this._CurrentMsgs[p];
-                this.t2MessageCtrl1.RawData = lastMsg.MsgBuffer;
+                this.t2MessageCtrl1.RawData = this._CurrentMsgs[p].MsgBuffer;
             }
         }
 

@@ -83,7 +83,7 @@ namespace TORREBEX.Tools
             InitializeComponent();
 
             _imageList = new System.Windows.Forms.ImageList();
-            _imageList.Images.Add((Image)(Properties.Resources.TagFile));
+            _imageList.Images.Add(Properties.Resources.TagFile);
 
             tvMain.ImageList = _imageList;
         }
@@ -178,7 +178,6 @@ namespace TORREBEX.Tools
             else
                 _ListRawMsg.Clear();
 
-            List<RawDataView> listData = _ListRawMsg;
             var header = new RawDataView
             {
                 Location = "地址"
@@ -187,7 +186,7 @@ namespace TORREBEX.Tools
             // double space, then sixteen character columns.
             header.OXStr = "00 01 02 03 04 05 06 07  08 09 0A 0B 0C 0D 0E 0F";
             header.AsciiValue = "0123456789ABCDEF";
-            listData.Add(header);
+            _ListRawMsg.Add(header);
 
             StringBuilder strbcPacket = new StringBuilder();
             StringBuilder strbcMsg = new StringBuilder();
@@ -230,14 +229,13 @@ namespace TORREBEX.Tools
                 // ends the row, one of its two spaces remains.
                 if (strbcPacket.Length > 0) strbcPacket = strbcPacket.Remove(strbcPacket.Length - 1, 1);
 
-                List<RawDataView> list = _ListRawMsg;
                 var header1 = new RawDataView
                 {
                     Location = Convert16Sys(16 * i).PadLeft(8, '0')
                 };
                 header1.OXStr = strbcPacket.ToString();
                 header1.AsciiValue = strbcMsg.ToString();
-                list.Add(header1);
+                _ListRawMsg.Add(header1);
             }
 
             if (_dblitem == null)
@@ -333,7 +331,7 @@ namespace TORREBEX.Tools
                     result = number.ToString();
                     break;
             }
-            return result.ToString();
+            return result;
         }
 
         /// <summary>

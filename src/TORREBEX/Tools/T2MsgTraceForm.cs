@@ -607,11 +607,9 @@ namespace TORREBEX.Tools
       // full exception text.
       if (d.ShowDialog() == DialogResult.Cancel) return;
 
-      var tmp = d.FileName;
-
       try
       {
-          UplaodToFile(tmp);
+          UplaodToFile(d.FileName);
           MsgBoxUtility.ShowTips("Saved",
               owner: this);
       }
@@ -620,10 +618,6 @@ namespace TORREBEX.Tools
       {
           MsgBoxUtility.ShowError(String.Format("Saved Failure, Info:\r\n\r\n{0}", ex.ToString()),
               owner: this);
-      }
-      finally
-      {
-          
       }
 
       #endregion Sub-Routine Body
