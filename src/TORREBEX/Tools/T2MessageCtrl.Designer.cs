@@ -137,7 +137,7 @@ namespace TORREBEX.Tools
             this.dgMsgHeader.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dgMsgHeader.RowTemplate.Height = 23;
             this.dgMsgHeader.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.dgMsgHeader.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgMsgHhMsgHeader_CellClick);
+            this.dgMsgHeader.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgMsgHeader_CellClick);
             this.dgMsgHeader.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_CellDoubleClick);
             this.dgMsgHeader.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgMsgHeader_DataError);
             // 

@@ -639,7 +639,7 @@ namespace TORREBEX.Tools
         /// <param name="rowIndex"></param>
         /// <param name="colIndex"></param>
         /// <param name="fieldName"></param>
-        private void DoZhuT(int rowIndex, int colIndex, string fieldName)
+        private void OpenInnerPackage(int rowIndex, int colIndex, string fieldName)
         {
             // Reads the current 1-based page from the navigator text, so the nested field is taken
             // from the page being viewed.
@@ -777,7 +777,7 @@ namespace TORREBEX.Tools
             }
         }
 
-        private void dgMsgHhMsgHeader_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dgMsgHeader_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             //如果select是某一行，则将这一行的值赋到文本框中
             if (e.RowIndex < 0)
@@ -815,14 +815,14 @@ namespace TORREBEX.Tools
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
 
-            // The bound column's DataPropertyName equals the DataTable column name, which DoZhuT
-            // uses for lookup.
+            // The bound column's DataPropertyName equals the DataTable column name, which
+            // OpenInnerPackage uses for lookup.
             string fieldName = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
             // The grid shows a copy of the table, perhaps sorted: its row's place in the copy is
             // the row's place in the source table.
             DataRow shownRow = ((DataRowView)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem).Row;
 
-            DoZhuT(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, fieldName);
+            OpenInnerPackage(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, fieldName);
         }
 
         #endregion

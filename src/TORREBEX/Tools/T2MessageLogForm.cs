@@ -55,7 +55,7 @@ namespace TORREBEX.Tools
         /// Count of the last fetched list. It is also written to bindingNavigatorCountItem.Tag,
         /// which the navigation handlers read as the upper bound.
         /// </summary>
-        private int _UpdateFlag;
+        private int _MsgCount;
         /// <summary>
         /// The newest message seen while following the newest. New messages are detected by
         /// comparing with Equals, so a message that is equal to this one does not move the view.
@@ -81,7 +81,7 @@ namespace TORREBEX.Tools
             // after the form is shown.
             this.timer1.Interval = 3500;
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
-            this._UpdateFlag = 0;
+            this._MsgCount = 0;
             this._LastMsg = null;
         }
 
@@ -341,19 +341,19 @@ namespace TORREBEX.Tools
             }
             else
             {
-                this._UpdateFlag = this._CurrentMsgs.Count;
-                this.bindingNavigatorCountItem.Text = string.Format("/ {0}合计", this._UpdateFlag);
-                this.bindingNavigatorCountItem.Tag = this._UpdateFlag;
-                // Count is at least 1 here, so index _UpdateFlag-1 is the newest message.
+                this._MsgCount = this._CurrentMsgs.Count;
+                this.bindingNavigatorCountItem.Text = string.Format("/ {0}合计", this._MsgCount);
+                this.bindingNavigatorCountItem.Tag = this._MsgCount;
+                // Count is at least 1 here, so index _MsgCount-1 is the newest message.
                 if (this.hsCheckBoxShowFirst.Checked)
                 {
-                    if (!this._CurrentMsgs[this._UpdateFlag - 1].Equals(this._LastMsg))
+                    if (!this._CurrentMsgs[this._MsgCount - 1].Equals(this._LastMsg))
                     {
                         // Updating _LastMsg after the jump means the next tick does not jump again
                         // unless a newer message arrives.
-                        this.bindingNavigatorPositionItem.Text = this._UpdateFlag.ToString();
+                        this.bindingNavigatorPositionItem.Text = this._MsgCount.ToString();
                         this.bindingNavigatorRefreshButton_Click(this.bindingNavigatorRefreshButton, new EventArgs());
-                        this._LastMsg = this._CurrentMsgs[this._UpdateFlag - 1];
+                        this._LastMsg = this._CurrentMsgs[this._MsgCount - 1];
                     }
                 }
                 else if (!this.bindingNavigatorMoveNextItem.Enabled)
@@ -720,11 +720,11 @@ namespace TORREBEX.Tools
         /// bound, so the caller must not pass a negative index when the list is non-empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateByPostion(int p)
+        private void UpdateByPostion(int index)
         {
-            if ((this._CurrentMsgs != null) && (p < this._CurrentMsgs.Count))
+            if ((this._CurrentMsgs != null) && (index < this._CurrentMsgs.Count))
             {
-                this.t2MessageCtrl1.RawData = this._CurrentMsgs[p].MsgBuffer;
+                this.t2MessageCtrl1.RawData = this._CurrentMsgs[index].MsgBuffer;
             }
         }
 

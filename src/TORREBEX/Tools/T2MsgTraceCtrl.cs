@@ -229,13 +229,13 @@ namespace TORREBEX.Tools
                 // ends the row, one of its two spaces remains.
                 if (strbcPacket.Length > 0) strbcPacket = strbcPacket.Remove(strbcPacket.Length - 1, 1);
 
-                var header1 = new RawDataView
+                var line = new RawDataView
                 {
                     Location = Convert16Sys(16 * i).PadLeft(8, '0')
                 };
-                header1.OXStr = strbcPacket.ToString();
-                header1.AsciiValue = strbcMsg.ToString();
-                _ListRawMsg.Add(header1);
+                line.OXStr = strbcPacket.ToString();
+                line.AsciiValue = strbcMsg.ToString();
+                _ListRawMsg.Add(line);
             }
 
             if (_dblitem == null)
@@ -461,7 +461,7 @@ namespace TORREBEX.Tools
                         rootNode.ImageIndex = 0;
                         rootNode.SelectedImageIndex = 0;
 
-                        // 3. 是否输出子项值
+                        // 是否输出子项值
                         int nCount = titem.GetCount();
                         for (int i = 0; i < nCount; i++)
                         {
@@ -615,7 +615,7 @@ namespace TORREBEX.Tools
 
                 // Positions in txtTableNum are 1-based, and table index = position - 1.
                 txtTableNum.Text = "1";
-                ShowPackDataGress(_DataSet.Tables[0]);
+                ShowPackDataGrid(_DataSet.Tables[0]);
             }
             else
             {
@@ -631,7 +631,7 @@ namespace TORREBEX.Tools
         /// 显示DataSet
         /// </summary>
         /// <param name="t"></param>
-        private void ShowPackDataGress(DataTable t)
+        private void ShowPackDataGrid(DataTable t)
         {
             // 配置显示
             DataTable dt = new DataTable();
@@ -747,7 +747,7 @@ namespace TORREBEX.Tools
                 return;
 
             txtTableNum.Text = "1";
-            ShowPackDataGress(_DataSet.Tables[0]);
+            ShowPackDataGrid(_DataSet.Tables[0]);
         }
 
         /// <summary>
@@ -766,7 +766,7 @@ namespace TORREBEX.Tools
 
             nTableNum = Math.Min(nTableNum - 1, _DataSet.Tables.Count);
             txtTableNum.Text = nTableNum.ToString();
-            ShowPackDataGress(_DataSet.Tables[nTableNum - 1]);
+            ShowPackDataGrid(_DataSet.Tables[nTableNum - 1]);
         }
 
         /// <summary>
@@ -789,7 +789,7 @@ namespace TORREBEX.Tools
             // A number below the first page steps to the first page.
             nTableNum = Math.Max(nTableNum + 1, 1);
             txtTableNum.Text = nTableNum.ToString();
-            ShowPackDataGress(_DataSet.Tables[nTableNum - 1]);
+            ShowPackDataGrid(_DataSet.Tables[nTableNum - 1]);
         }
 
         /// <summary>
@@ -806,7 +806,7 @@ namespace TORREBEX.Tools
             if (nMaxNum < 1)
                 return;
 
-            ShowPackDataGress(_DataSet.Tables[nMaxNum - 1]);
+            ShowPackDataGrid(_DataSet.Tables[nMaxNum - 1]);
         }
 
         private void numTextBox_Click(object sender, EventArgs e)

@@ -34,7 +34,7 @@ namespace TORREBEX.Tools
 
         // On close, recording is paused and the handler's record is cleared. Any exception is
         // ignored so that closing always finishes.
-        this.FormClosed += (a, b) =>
+        this.FormClosed += (sender, e) =>
         {
             try
             {
@@ -71,16 +71,16 @@ namespace TORREBEX.Tools
     /// The index is zero-based, while the position box is one-based. An index that is negative or
     /// past the end leaves the byte view as it is.
     /// </summary>
-    private void QryMessages(int a)
+    private void QryMessages(int index)
     {
       #region Sub-Routine Body
 
           
       if (messages == null) return;
-      if (a < 0) return;
-      if (messages.Count <= a) return;
+      if (index < 0) return;
+      if (messages.Count <= index) return;
 
-      var msg = messages[a];
+      var msg = messages[index];
 
       traceCtrl.RawData = msg.MsgBuffer;
 
@@ -143,13 +143,13 @@ namespace TORREBEX.Tools
         {
 
             
-          var dt = GetPackageType(c.PacketType);
+          var typeLabel = GetPackageType(c.PacketType);
           // This match rule must stay the same as the one in TraceFunctionFactory_AddLogRecord, or
           // live rows and rebuilt rows would disagree.
           if ((!String.IsNullOrEmpty(filter)) && (
               (!(c.FunctionID.ToString().Contains(filter))) &&
               (!(c.TraceID.ToString().Contains(filter))) &&
-              (!(dt.Contains(filter)))
+              (!(typeLabel.Contains(filter)))
               )) return;
 
           var row = new DataGridViewRow();
@@ -160,7 +160,7 @@ namespace TORREBEX.Tools
           row.SetValues(
               c.FunctionID, 
               c.TraceID,
-              dt,
+              typeLabel,
               c.MsgBuffer.Length, 
               DateTime.Now.ToString("O")
               );
@@ -187,13 +187,13 @@ namespace TORREBEX.Tools
     } // -------------------------------------------------------- 
 
 
-    private string GetPackageType(byte a)
+    private string GetPackageType(byte packetType)
     {
       #region Sub-Routine Body
 
           
       // Maps the packet type byte to the label shown in the grid and matched by the filter.
-      switch (a)
+      switch (packetType)
       {
           case 0x00:
               return "REQ";
@@ -218,7 +218,7 @@ namespace TORREBEX.Tools
     /// then marshalled back to the UI thread. The live subscription is made there, right after that
     /// first fill.
     /// </summary>
-    private void OnFormLoad(object a, EventArgs b)
+    private void OnFormShown(object sender, EventArgs e)
     {
         ThreadPool.QueueUserWorkItem(state =>
         {
@@ -227,11 +227,11 @@ namespace TORREBEX.Tools
         });
     }
 
-    private void txtCurrentPositon_KeyDown(object a, KeyEventArgs b)
+    private void txtCurrentPositon_KeyDown(object sender, KeyEventArgs e)
     {
-        if (b.KeyData == Keys.Return)
+        if (e.KeyData == Keys.Return)
         {
-            bindingNavigatorPositionItem_Click(a, new EventArgs());
+            bindingNavigatorPositionItem_Click(sender, new EventArgs());
         }
     }
 
@@ -254,12 +254,12 @@ namespace TORREBEX.Tools
                 lblCount.Tag = messages.Count;
 
                 var filter = MsgFilterTxtBox.Text;
-                var dt = GetPackageType(msg.PacketType);
+                var typeLabel = GetPackageType(msg.PacketType);
 
                 if (String.IsNullOrEmpty(filter) ||
                     msg.FunctionID.ToString().Contains(filter) ||
                     msg.TraceID.ToString().Contains(filter) ||
-                    dt.Contains(filter))
+                    typeLabel.Contains(filter))
                 {
                     var row = new DataGridViewRow();
 
@@ -267,7 +267,7 @@ namespace TORREBEX.Tools
                     row.SetValues(
                         msg.FunctionID,
                         msg.TraceID,
-                        dt,
+                        typeLabel,
                         msg.MsgBuffer.Length,
                         DateTime.Now.ToString("O")
                         );
@@ -294,7 +294,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void OnFormClosing_Callback(object a, FormClosingEventArgs b)
+    private void OnFormClosing_Callback(object sender, FormClosingEventArgs e)
     {
       #region Sub-Routine Body
         // The subscription goes through CommonFunction, so it has to be removed here. Without
@@ -309,7 +309,7 @@ namespace TORREBEX.Tools
     } // -------------------------------------------------------- 
 
 
-    private void bindingNavigatorMoveFirstItem_Click(object a, EventArgs b)
+    private void bindingNavigatorMoveFirstItem_Click(object sender, EventArgs e)
     {
         txtCurrentPositon.Text = "1";
         bindingNavigatorMoveFirstItem.Enabled = true;
@@ -322,7 +322,7 @@ namespace TORREBEX.Tools
         QryMessages(0);
     }
 
-    private void bindingNavigatorMovePreviousItem_Click(object a, EventArgs b)
+    private void bindingNavigatorMovePreviousItem_Click(object sender, EventArgs e)
     {
         bindingNavigatorMoveFirstItem.Enabled = true;
         bindingNavigatorMoveLastItem.Enabled = true;
@@ -363,7 +363,7 @@ namespace TORREBEX.Tools
         }
     }
 
-    private void bindingNavigatorPositionItem_Click(object a, EventArgs b)
+    private void bindingNavigatorPositionItem_Click(object sender, EventArgs e)
     {
         bindingNavigatorMoveFirstItem.Enabled = true;
         bindingNavigatorMoveLastItem.Enabled = true;
@@ -410,7 +410,7 @@ namespace TORREBEX.Tools
         }
     }
 
-    private void bindingNavigatorMoveNextItem_Click(object a, EventArgs b)
+    private void bindingNavigatorMoveNextItem_Click(object sender, EventArgs e)
     {
         bindingNavigatorMoveFirstItem.Enabled = true;
         bindingNavigatorMoveLastItem.Enabled = true;
@@ -451,7 +451,7 @@ namespace TORREBEX.Tools
         }
     }
 
-    private void bindingNavigatorMoveLastItem_Click(object a, EventArgs b)
+    private void bindingNavigatorMoveLastItem_Click(object sender, EventArgs e)
     {
         txtCurrentPositon.Text = lblCount.Tag.ToString();
         bindingNavigatorMoveNextItem.Enabled = false;
@@ -466,7 +466,7 @@ namespace TORREBEX.Tools
         QryMessages(Convert.ToInt32(lblCount.Tag) - 1);
     }
 
-    private void UplaodToFile(string filepath)
+    private void WriteToFile(string filepath)
     {
         
         // Each message is written as one record: a single 0x04 marker byte, then the buffer length
@@ -476,9 +476,9 @@ namespace TORREBEX.Tools
         using (var f = System.IO.File.Open(filepath, FileMode.Create))
         {
             // Records are written in capture order, which is the order of the messages list.
-            foreach (var i in messages)
+            foreach (var msg in messages)
             {
-                var buffer = i.GetInternalBuffer();
+                var buffer = msg.GetInternalBuffer();
                 var length = buffer.Length;
 
                 f.WriteByte(0x04);
@@ -520,7 +520,7 @@ namespace TORREBEX.Tools
     } // -------------------------------------------------------- 
 
 
-    private void btnStartTrace_Callback(object a, EventArgs b)
+    private void btnStartTrace_Callback(object sender, EventArgs e)
     {
       #region Sub-Routine Body
         StartTraceFunction();
@@ -530,7 +530,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void btnPauseTrace_Click(object a, EventArgs b)
+    private void btnPauseTrace_Click(object sender, EventArgs e)
     {
       #region Sub-Routine Body
 
@@ -541,7 +541,7 @@ namespace TORREBEX.Tools
     } // -------------------------------------------------------- 
 
 
-    private void btnClearTrace_Click(object a, EventArgs b)
+    private void btnClearTrace_Click(object sender, EventArgs e)
     {
       #region Sub-Routine Body
 
@@ -588,7 +588,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void btnSaveTrace_Click(object a, EventArgs b)
+    private void btnSaveTrace_Click(object sender, EventArgs e)
     {
       #region Sub-Routine Body
 
@@ -609,7 +609,7 @@ namespace TORREBEX.Tools
 
       try
       {
-          UplaodToFile(d.FileName);
+          WriteToFile(d.FileName);
           MsgBoxUtility.ShowTips("Saved",
               owner: this);
       }
@@ -626,14 +626,14 @@ namespace TORREBEX.Tools
 
 
 
-    private void dataGridView1_SelectionChanged(object a, EventArgs b)
+    private void dataGridView1_SelectionChanged(object sender, EventArgs e)
     {
         if (dgvMessages.SelectedRows.Count <= 0) return;
-        var buffer = dgvMessages.SelectedRows[0].Tag as IT2ESBMessage;
-        traceCtrl.RawData = buffer != null ? buffer.MsgBuffer : null;
+        var msg = dgvMessages.SelectedRows[0].Tag as IT2ESBMessage;
+        traceCtrl.RawData = msg != null ? msg.MsgBuffer : null;
     }
 
-    private void MsgFilterTxtBox_TextChanged(object a, EventArgs b)
+    private void MsgFilterTxtBox_TextChanged(object sender, EventArgs e)
     {
       #region Sub-Routine Body
 
@@ -644,7 +644,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void COPY_CLICK(object a, EventArgs b)
+    private void COPY_CLICK(object sender, EventArgs e)
     {
       #region Sub-Routine Body
 
@@ -661,7 +661,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void dgvR_PostPaint(object a, DataGridViewRowPostPaintEventArgs e)
+    private void dgvR_PostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
     {
       #region Sub-Routine Body
 
@@ -1016,7 +1016,7 @@ namespace TORREBEX.Tools
           this.Controls.Add(this.hsPanel1);
           this.Name = "T2MsgTraceForm";
           this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing_Callback);
-          this.Shown += new System.EventHandler(this.OnFormLoad);
+          this.Shown += new System.EventHandler(this.OnFormShown);
           this.hsPanel1.ResumeLayout(false);
           this.hsPanel2.ResumeLayout(false);
           this.hsPanel2.PerformLayout();
