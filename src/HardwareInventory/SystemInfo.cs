@@ -194,7 +194,7 @@ namespace HardwareInventory
         {
             try
             {
-                Int32 ObjVal;
+                Int32 release;
 
                 //開啟登錄
                 using (RegistryKey Rkey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(StringTable.GetString(19202)))
@@ -205,7 +205,7 @@ namespace HardwareInventory
                     object tReleaseKeyValue = Rkey?.GetValue(StringTable.GetString(19308));
                     if (tReleaseKeyValue is int)
                     {
-                        ObjVal = (Int32)tReleaseKeyValue;
+                        release = (Int32)tReleaseKeyValue;
                     }
                     else
                     {
@@ -216,16 +216,16 @@ namespace HardwareInventory
                     // newest level the release number reaches. Each new threshold must go in its
                     // sorted place, above any smaller one, or a lower label would be returned
                     // first.
-                    if (ObjVal >= 528040) return StringTable.GetString(19394); //4.8
-                    if (ObjVal >= 461808) return StringTable.GetString(19422); //4.7.2
-                    if (ObjVal >= 461308) return StringTable.GetString(19436); //4.7.1
-                    if (ObjVal >= 460798) return StringTable.GetString(19450); //4.7
-                    if (ObjVal >= 394802) return StringTable.GetString(19460); //4.6.2
-                    if (ObjVal >= 394254) return StringTable.GetString(19474); //4.6.1                                                                       
-                    if (ObjVal >= 393295) return StringTable.GetString(19488); //4.6
-                    if (ObjVal >= 379893) return StringTable.GetString(19498); //4.5.2
-                    if (ObjVal >= 378675) return StringTable.GetString(19512); //4.5.1
-                    if (ObjVal >= 378389) return StringTable.GetString(19526); //4.5
+                    if (release >= 528040) return StringTable.GetString(19394); //4.8
+                    if (release >= 461808) return StringTable.GetString(19422); //4.7.2
+                    if (release >= 461308) return StringTable.GetString(19436); //4.7.1
+                    if (release >= 460798) return StringTable.GetString(19450); //4.7
+                    if (release >= 394802) return StringTable.GetString(19460); //4.6.2
+                    if (release >= 394254) return StringTable.GetString(19474); //4.6.1                                                                       
+                    if (release >= 393295) return StringTable.GetString(19488); //4.6
+                    if (release >= 379893) return StringTable.GetString(19498); //4.5.2
+                    if (release >= 378675) return StringTable.GetString(19512); //4.5.1
+                    if (release >= 378389) return StringTable.GetString(19526); //4.5
                     return StringTable.GetString(19326);
                 }
             }

@@ -65,11 +65,11 @@ namespace LockScreenProviders
                 this.tbErrorNotice.Text = TORREBEX.Tools.LockWindowService.ErrorMessage;
                 return;
             }
-            object obj2 = base.TryFindResource("InnerTextLockPasssErrorMessage");
-            if (obj2 != null)
+            object errorNotice = base.TryFindResource("InnerTextLockPasssErrorMessage");
+            if (errorNotice != null)
             {
                 // The cast throws if the resource exists but is not a string.
-                this.tbErrorNotice.Text = (string)obj2;
+                this.tbErrorNotice.Text = (string)errorNotice;
                 return;
             }
             this.tbErrorNotice.Text = !string.IsNullOrEmpty(this.ErrorNotice) ? this.ErrorNotice : "密码错误，无法解锁系统";

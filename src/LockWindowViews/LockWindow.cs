@@ -13,7 +13,7 @@ namespace LockWindowViews
         {
             this.InitializeComponent();
         }
-        public LockWindow(TORREBEX.Tools.LockWindowConfig config, System.Windows.Visibility _btnVisibility)
+        public LockWindow(TORREBEX.Tools.LockWindowConfig config, System.Windows.Visibility windowButtonVisibility)
             : this()
         {
             // A custom window that is a WPF element is shown as is, and lockProvider stays null in
@@ -35,7 +35,7 @@ namespace LockWindowViews
                 this.FillLayer.Child = this.lockProvider;
             }
             this.lockConfig = config;
-            this.windowBtn.Visibility = _btnVisibility;
+            this.windowBtn.Visibility = windowButtonVisibility;
         }
 
         private TORREBEX.Tools.LockWindowProviderBase 
@@ -53,14 +53,14 @@ namespace LockWindowViews
             {
                 return;
             }
-            bool flag = this.lockConfig.VertifyFunc(e.Passwd);
-            if (flag)
+            bool result = this.lockConfig.VertifyFunc(e.Passwd);
+            if (result)
             {
                 // Unlocked is raised before the provider is told the result, so Unlocked handlers
                 // run before the password is cleared.
                 this.OnUnLocked();
             }
-            this.lockProvider.OnVertifyed(flag);
+            this.lockProvider.OnVertifyed(result);
         }
 
         protected virtual void OnUnLocked()

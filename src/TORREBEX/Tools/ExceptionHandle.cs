@@ -179,16 +179,16 @@ namespace TORREBEX.Tools
 		{
 			try
 			{
-				string str = GetStackTracePath();
+				string modulePath = GetStackTracePath();
 
 				// Returns early when the helper could not be extracted or loaded. An empty path
 				// from GetStackTracePath ends here.
-				IntPtr modulePointer = NativeMethods.LoadLibrary(str);
+				IntPtr modulePointer = NativeMethods.LoadLibrary(modulePath);
 
 				if (modulePointer == IntPtr.Zero)
 					return;
 
-				InvokeStackTrace(str, "stack_trace", exceptionPointers);
+				InvokeStackTrace(modulePath, "stack_trace", exceptionPointers);
 				// Releases the handle taken by this method's own load.
 				NativeMethods.FreeLibrary(modulePointer);
 			}

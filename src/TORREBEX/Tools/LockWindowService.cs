@@ -23,7 +23,7 @@ namespace TORREBEX.Tools
         private static bool m_autoLock;
         private static System.Timers.Timer m_autoLockTimer;
         private static string m_errorMessage;
-        private static LockWindowMode m_framworkWindow;
+        private static LockWindowMode m_lockWindowMode;
         private static LockWindowConfig m_lockWindowConfig;
         private static uint m_lockWindowTimeout;
         private static LockWindow m_LockWindowWpf;
@@ -94,7 +94,7 @@ namespace TORREBEX.Tools
                 return;
             }
 
-            m_framworkWindow = LockWindowMode.Wpf;
+            m_lockWindowMode = LockWindowMode.Wpf;
 
             CreateWpfLockLayer();
 
@@ -270,7 +270,7 @@ namespace TORREBEX.Tools
                 parentForm.Invoke(new Action(LockFor_WinFormSystem));
                 return;
             }
-            m_framworkWindow = LockWindowMode.Winform;
+            m_lockWindowMode = LockWindowMode.Winform;
 
             CreateLockWindow();
 
@@ -362,7 +362,7 @@ namespace TORREBEX.Tools
             {
                 if (!IsActived) return;
 
-                switch (m_framworkWindow)
+                switch (m_lockWindowMode)
                 {
                     case LockWindowMode.Wpf:
                         UnlockFor_WpfSystem();
@@ -537,7 +537,7 @@ namespace TORREBEX.Tools
             // days; adding 2^32 when it is negative maps it back onto the same unsigned range as
             // DwTime. Example: TickCount -2147483000 becomes 2147484296, so subtracting a DwTime
             // of 2147480000 gives 4296 ms idle.
-            var idleTimeElapsed = ((Environment.TickCount < 0 ? Environment.TickCount + int.MaxValue + 2147483648L + 1L : Environment.TickCount) - lastInput.DwTime);
+            var idleTimeElapsed = ((Environment.TickCount < 0 ? Environment.TickCount + uint.MaxValue + 1L : Environment.TickCount) - lastInput.DwTime);
             // The idle time is in milliseconds and AutoLockTimeout in seconds, so with the default
             // 900 the lock starts after more than 15 minutes without input. The IsLocked check
             // stops the timer from relocking every second while a lock is already shown.

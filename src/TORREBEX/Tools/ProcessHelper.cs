@@ -74,7 +74,7 @@ namespace TORREBEX.Tools
         /// <returns></returns>
         public static List<UcfProcessInfo> GetProcessInfos()
         {
-            List<UcfProcessInfo> ucfp = new List<UcfProcessInfo>();
+            List<UcfProcessInfo> processInfos = new List<UcfProcessInfo>();
             // Flag 2 asks ToolHelp for a snapshot of every process; process id 0 is ignored for
             // that flag. A failed call returns an invalid handle, which the check below treats as
             // "no results".
@@ -83,7 +83,7 @@ namespace TORREBEX.Tools
             // zero handle; on failure an empty list is returned, never null.
             if((int)snapshot <= 0)
             {
-                return ucfp;
+                return processInfos;
             }
             ProcessEntry32 proc = new ProcessEntry32();
             // dwSize must be set before Process32First or the call fails; the struct layout must
@@ -98,11 +98,11 @@ namespace TORREBEX.Tools
                 // it is skipped.
                 if (proc.th32ProcessID != 0)
                 {
-                    IntPtr snpmode;
+                    IntPtr moduleSnapshot;
                     // Flag 8 asks for a module snapshot of one process; this fails for processes
                     // the caller cannot open, and those processes are then left out of the result.
-                    snpmode = CreateToolhelp32Snapshot(8, proc.th32ProcessID);
-                    if ((int)snpmode > 0)
+                    moduleSnapshot = CreateToolhelp32Snapshot(8, proc.th32ProcessID);
+                    if ((int)moduleSnapshot > 0)
                     {
                         ModuleEntry32 mod;
                         mod = new ModuleEntry32();
@@ -110,18 +110,18 @@ namespace TORREBEX.Tools
 
                         // The first module of a process is its executable, so its path is used as
                         // ExePath; a process with no readable first module is not added at all.
-                        if (Module32First(snpmode, ref mod) > 0)
+                        if (Module32First(moduleSnapshot, ref mod) > 0)
                         {
                             UcfProcessInfo info = new UcfProcessInfo();
                             info.ProcessID = (int)proc.th32ProcessID;
                             info.ParentProcessID = (int)proc.th32ParentProcessID;
                             info.ProcessName = string.Copy(proc.szExeFile);
                             info.ExePath = string.Copy(mod.szExePath);
-                            ucfp.Add(info);
+                            processInfos.Add(info);
                         }
                         // The module snapshot is closed on every path after a successful open, so
                         // one handle is not leaked per process.
-                        CloseHandle(snpmode);
+                        CloseHandle(moduleSnapshot);
                     }
                 }
 
@@ -130,7 +130,7 @@ namespace TORREBEX.Tools
             // The process snapshot is only closed when enumeration ends normally; an exception
             // thrown inside the loop would skip this line.
             CloseHandle(snapshot);
-            return ucfp;
+            return processInfos;
         }
         
         /// <summary>

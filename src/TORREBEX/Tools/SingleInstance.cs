@@ -28,11 +28,11 @@ namespace TORREBEX.Tools {
             // application build share a mutex.
             if(string.IsNullOrEmpty(name)) name = Assembly.GetEntryAssembly().FullName + Localization.StringTable.GetString(33962);
             
-            bool AlreadyRunning;
+            bool createdNew;
             // The out value is true only when this call created the named mutex, so true means
             // this copy is the first; initialOwner true also makes this thread its owner.
-            NewMutex = new Mutex(true, name, out AlreadyRunning);
-            return AlreadyRunning;
+            NewMutex = new Mutex(true, name, out createdNew);
+            return createdNew;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

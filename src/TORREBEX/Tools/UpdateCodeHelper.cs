@@ -22,19 +22,19 @@ namespace TORREBEX.Tools
 			{
 				return text;
 			}
-			string text2 = "";
+			string result = "";
 			for (int i = 0; i < text.Length; i++)
 			{
 				if (text[i] < ' ' || text[i] >= '\u007f')
 				{
-					text2 += string.Format(UpdateCodeHelper.UpdateCodeHead + "{0:X4}^", (int)text[i]);
+					result += string.Format(UpdateCodeHelper.UpdateCodeHead + "{0:X4}^", (int)text[i]);
 				}
 				else
 				{
-					text2 += text[i].ToString();
+					result += text[i].ToString();
 				}
 			}
-			return text2;
+			return result;
 		}
 		public static string UnicodeToStr(string text)
 		{
@@ -47,25 +47,25 @@ namespace TORREBEX.Tools
 			{
 				return text;
 			}
-			string text2 = "";
-			string[] array = text.Split(new char[]
+			string result = "";
+			string[] parts = text.Split(new char[]
 			{
 				'^'
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < parts.Length; i++)
 			{
 				// Each escape is head + four hex digits + '^', so the odd segments of the split are the
 				// hex codes and the even ones plain text, whatever their length.
 				if (i % 2 == 1)
 				{
-					text2 += ((char)int.Parse(array[i], System.Globalization.NumberStyles.HexNumber)).ToString();
+					result += ((char)int.Parse(parts[i], System.Globalization.NumberStyles.HexNumber)).ToString();
 				}
 				else
 				{
-					text2 += array[i];
+					result += parts[i];
 				}
 			}
-			return text2;
+			return result;
 		}
 		static UpdateCodeHelper()
 		{

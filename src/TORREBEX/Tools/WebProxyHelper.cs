@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Net;
 
 namespace TORREBEX.Tools
@@ -26,24 +25,24 @@ namespace TORREBEX.Tools
                 string serverurl = proxyserver[0];
                 int port = int.Parse(proxyserver[1]);
 
-                WebProxy wXY = new WebProxy(serverurl, port);
+                WebProxy proxy = new WebProxy(serverurl, port);
                 #endregion
 
                 #region Credentials
                 // Credentials are set only when both user and password are given. "host:port|user"
                 // alone gets no credentials.
-                if (list.Count() >= 3)
+                if (list.Length >= 3)
                 {
                     string name = list[1];
                     string password = list[2];
                     NetworkCredential nc = new NetworkCredential(name, password);
-                    wXY.Credentials = nc;
+                    proxy.Credentials = nc;
                 }
                 #endregion
 
                 // Published last, so a malformed setting swallowed by the catch leaves the earlier
                 // proxy in place.
-                webProxy = wXY;
+                webProxy = proxy;
             }
             catch (Exception)
             {
