@@ -5,7 +5,7 @@ using System.Windows.Controls;
 namespace LockScreenProviders
 {
     /// <summary>
-    /// Interaction logic for WPF_UserLockWindow.xaml
+    /// Interaction logic for PasswordLockControl.xaml
     /// </summary>
     internal partial class PasswordLockControl : TORREBEX.Tools.LockWindowProviderBase
     {
