@@ -270,7 +270,7 @@ namespace TORREBEX.Tools
         /// Unchecking resumes both.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void cbSaveLog_CheckedChanged(object sender, EventArgs e)
+        private void hsCheckBoxShowPause_CheckedChanged(object sender, EventArgs e)
         {
             if (this.hsCheckBoxShowPause.Checked)
             {
@@ -285,7 +285,7 @@ namespace TORREBEX.Tools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void hsCheckBoxShowFirst_CheckedChanged(object sender, EventArgs e)
         {
         }
 
@@ -576,11 +576,11 @@ namespace TORREBEX.Tools
             resources.ApplyResources(this.hsCheckBoxShowFirst, "hsCheckBoxShowFirst");
             this.hsCheckBoxShowFirst.Name = "hsCheckBoxShowFirst";
             this.hsCheckBoxShowFirst.UseVisualStyleBackColor = false;
-            this.hsCheckBoxShowFirst.CheckedChanged += new EventHandler(this.checkBox1_CheckedChanged);
+            this.hsCheckBoxShowFirst.CheckedChanged += new EventHandler(this.hsCheckBoxShowFirst_CheckedChanged);
             resources.ApplyResources(this.hsCheckBoxShowPause, "hsCheckBoxShowPause");
             this.hsCheckBoxShowPause.Name = "hsCheckBoxShowPause";
             this.hsCheckBoxShowPause.UseVisualStyleBackColor = false;
-            this.hsCheckBoxShowPause.CheckedChanged += new EventHandler(this.cbSaveLog_CheckedChanged);
+            this.hsCheckBoxShowPause.CheckedChanged += new EventHandler(this.hsCheckBoxShowPause_CheckedChanged);
             this.hsPanel4.BackColor = System.Drawing.Color.FromArgb(230, 237, 247);
             this.hsPanel4.Controls.Add(this.hsPanel8);
             this.hsPanel4.Controls.Add(this.hsPanel11);

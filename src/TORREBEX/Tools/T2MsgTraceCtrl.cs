@@ -827,7 +827,7 @@ namespace TORREBEX.Tools
         /// <summary>
         /// 显示所选行的文本
         /// </summary>
-        private void dgrRawMessage_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dgBodyMessage_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
                 return;
@@ -1024,7 +1024,7 @@ namespace TORREBEX.Tools
             this.dgBodyMessage.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dgBodyMessage.RowTemplate.Height = 23;
             this.dgBodyMessage.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.dgBodyMessage.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgrRawMessage_CellClick);
+            this.dgBodyMessage.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgBodyMessage_CellClick);
             this.dgBodyMessage.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgBodyMessage_CellDoubleClick);
             this.dgBodyMessage.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgBodyMessage_CellMouseEnter);
             this.dgBodyMessage.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgBodyMessage_DataError);

@@ -626,7 +626,7 @@ namespace TORREBEX.Tools
 
 
 
-    private void dataGridView1_SelectionChanged(object sender, EventArgs e)
+    private void dgvMessages_SelectionChanged(object sender, EventArgs e)
     {
         if (dgvMessages.SelectedRows.Count <= 0) return;
         var msg = dgvMessages.SelectedRows[0].Tag as IT2ESBMessage;
@@ -661,7 +661,7 @@ namespace TORREBEX.Tools
 
     } // -------------------------------------------------------- 
 
-    private void dgvR_PostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+    private void dgvMessages_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
     {
       #region Sub-Routine Body
 
@@ -896,8 +896,8 @@ namespace TORREBEX.Tools
           this.dgvMessages.ReadOnly = true;
           this.dgvMessages.RowTemplate.Height = 23;
           this.dgvMessages.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-          this.dgvMessages.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dgvR_PostPaint);
-          this.dgvMessages.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
+          this.dgvMessages.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dgvMessages_RowPostPaint);
+          this.dgvMessages.SelectionChanged += new System.EventHandler(this.dgvMessages_SelectionChanged);
           // 
           // bindingNavigator2
           // 

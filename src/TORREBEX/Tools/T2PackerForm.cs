@@ -162,7 +162,7 @@ namespace TORREBEX.Tools
 
         #region control event
 
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void MainDataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
@@ -182,7 +182,7 @@ namespace TORREBEX.Tools
             TagTextBox.Text = tempStr.ToString();
         }
 
-        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void MainDataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
@@ -196,7 +196,7 @@ namespace TORREBEX.Tools
             OpenInnerPackage(shownRow.Table.Rows.IndexOf(shownRow), e.ColumnIndex, columename);
         }
 
-        private void dataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        private void MainDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
 
         }
